@@ -1,0 +1,131 @@
+using System;
+using System.Text;
+using System.ComponentModel;
+using System.IO;
+using System.Collections.Generic;
+
+using XSukUPjG6hM09t2xmw5;
+using BackgroundTasks;
+using HnGxj07Ou3VI3dRZjN5;
+using cScckQ74sw9vqDDvdwK;
+using kub2PcgX1sqSfquy1d;
+using Localization;
+using Documents;
+using JavaVersionReader;
+
+namespace ApkDecompiling
+{
+    class ApkDecompileWorker : ProgressWorkerBase
+    {
+        private string ApkFileName;
+        private string OutputDirectory;
+        private string SmaliDirectory;
+        private string JavaDirectory;
+        private List<string> FrameworkList;
+
+        public ApkDecompileWorker(System.Windows.Forms.ToolStripProgressBar pb,Action<WorkResult> dEndWork, string apkFileName, string outputDir,string SmaliDir,List<string> frameworkList, string javaDir)
+            : base(pb, dEndWork)
+        {
+            this.ApkFileName = apkFileName;
+            this.OutputDirectory = outputDir;
+            this.SmaliDirectory = SmaliDir;
+            this.FrameworkList = frameworkList ;
+            this.JavaDirectory = javaDir;
+        }
+
+        protected override void OnDoWork(DoWorkEventArgs e)
+        {
+            try
+            {
+                string msg;
+                
+                if (Directory.Exists(OutputDirectory))
+                {
+                    msg = Localizer.GetString("sTipProjectsCleanup");
+                    worker.ReportProgress(10, new ProgressReport(msg, Logger.MessageKind.Wait));
+                    
+                    BrowserLauncher.Enqueue(new DocumentFile(OutputDirectory));
+
+                    if (AppEnvironment.AppEnvironment.ToolOptions.IsClassEnabled())
+                    {
+                        BrowserLauncher.Enqueue(new DocumentFile(SmaliDirectory));
+                    }
+
+                    if (AppEnvironment.AppEnvironment.ToolOptions.IsJavaEnabled())
+                    {
+                        BrowserLauncher.Enqueue(new DocumentFile(AppEnvironment.AppEnvironment.ToolOptions.Workjava));
+                    }
+
+                    msg = Localizer.GetString("sTipProjectsCleanupSuccess");
+                    worker.ReportProgress(20, new ProgressReport(msg, Logger.MessageKind.Pause));
+                }
+
+                msg = Localizer.GetString("sTipApkDecompiling");
+                worker.ReportProgress(20, new ProgressReport(msg, Logger.MessageKind.Wait));
+
+                if (!Directory.Exists(OutputDirectory))
+                {
+                    Directory.CreateDirectory(OutputDirectory);
+                }
+
+                string message;
+                bool unp = ApkTool.DecodeApk(ApkFileName, OutputDirectory, FrameworkList,  out message);
+                msg = unp ? Localizer.GetString("sTipSuccessfully") : Localizer.GetString("sTipFailedInfo") + message;
+                
+                worker.ReportProgress(80, new ProgressReport(msg, Logger.MessageKind.Pause));
+
+                Result = new WorkResult(null, true);
+                if (unp)
+                {
+                    try
+                    { 
+                        //dex2jar
+                        const int processPos = 10;
+                        bool e2jdone = !string.IsNullOrEmpty(JavaDirectory);
+                        worker.ReportProgress(80, new ProgressReport(Localizer.GetString("sTipDex2jaring"), Logger.MessageKind.Wait));
+                        bool ejSucceed = ApkTool.ExtractAndConvertDex(ApkFileName, SmaliDirectory, out message);
+                        msg = ejSucceed ? Localizer.GetString("sTipSuccessfully") : message;
+                        worker.ReportProgress(e2jdone ? 80 + processPos : 100, new ProgressReport(msg, Logger.MessageKind.Pause));
+
+                        //class2java
+                        if (!string.IsNullOrEmpty(JavaDirectory))
+                        {
+                            worker.ReportProgress(80 + processPos, new ProgressReport(Localizer.GetString("sTipClass2javaing"), Logger.MessageKind.Wait));
+                            ApkTool.DecompileClasses(SmaliDirectory, JavaDirectory);
+                            
+                            if (Directory.Exists(JavaDirectory))
+                            {
+                                worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Pause));
+                            }
+                         }
+                    }
+                    catch (Exception ex)
+                    { 
+                        worker.ReportProgress(0, new ProgressReport(Localizer.GetString("sTipFailedInfo") + ex.Message, Logger.MessageKind.Pause));
+                    }
+                
+                }
+                else
+                {
+                    worker.ReportProgress(0);
+                }
+            }
+            catch (Exception ex)
+            {
+                worker.ReportProgress(0, new ProgressReport(Localizer.GetString("sTipFailedInfo") + ex.Message, Logger.MessageKind.Pause));
+                Result = new WorkResult(null, false);
+            }
+        }
+
+        protected override void OnRunWorkerCompleted(RunWorkerCompletedEventArgs e)
+        {
+            Logger.Log2(Localizer.GetString("sTipSmaliOutputInfo") + OutputDirectory, Logger.MessageKind.Info);
+            Logger.Log2(Localizer.GetString("sTipClassOutputInfo") + (Directory.Exists(SmaliDirectory) ? SmaliDirectory : "Not supported."), Logger.MessageKind.Info);
+           
+            if (!string.IsNullOrEmpty(JavaDirectory))
+            {
+                Logger.Log2(Localizer.GetString("sTipJavaOutputInfo") + (Directory.Exists(JavaDirectory) ? JavaDirectory : "Not Supported."), Logger.MessageKind.Info);
+            }
+        }
+    }
+}

@@ -1,0 +1,145 @@
+using System;
+using System.ComponentModel;
+using System.Text;
+using System.Windows.Forms;
+using System.Drawing;
+using System.IO;
+using GongSolutions.Shell;
+using SearchModel;
+using Workspace;
+using Net.Raldevan.ApkIDE.Properties;
+
+namespace TreeBrowser
+{
+    public class ExplorerTabs : xuvyGt7AjAETCopPt2O.CustomTabControl
+    {
+        private Point cmsLocation;
+
+        public ExplorerTabs()
+        {
+            this.ShowToolTips = true;
+        }
+
+        public void AddTreeGroup(SearchSettings Folder)
+        {
+            cZdkqjpCEZfWjNOIcW.NodeTreeView tvGroup = new cZdkqjpCEZfWjNOIcW.NodeTreeView();
+            tvGroup.AddRange(Folder.GetIncludeRules().ToArray());
+            tvGroup.Font = new Font("宋体", 10.0f);
+
+            ContextMenuStrip cmsOp = new ContextMenuStrip();
+            ToolStripMenuItem miExpand = new ToolStripMenuItem(Localization.Localizer.GetString("sTipExpandAllNodes"));
+            miExpand.Click += delegate(object o, EventArgs e)
+            {
+                foreach (TreeNode rootnode in tvGroup.Nodes)
+                {
+                    rootnode.ExpandAll();
+                }
+            };
+            cmsOp.Items.Add(miExpand);
+            miExpand = new ToolStripMenuItem(Localization.Localizer.GetString("sTipCloseAllNodes"));
+            miExpand.Click += delegate(object o, EventArgs e)
+            {
+                foreach (TreeNode rootnode in tvGroup.Nodes)
+                {
+                    rootnode.Collapse(true);
+                }
+            };
+            cmsOp.Items.Add(miExpand);
+            miExpand = new ToolStripMenuItem(Localization.Localizer.GetString("sTmiShowSysMenus"));
+            miExpand.Image = Resources.SystemMenus;
+            miExpand.Click += delegate(object o, EventArgs e)
+            {
+                TreeNode selected = tvGroup.SelectedNode;
+                if (selected is cNKPMKJulxXeQFojX2.DirectoryNodeBase)
+                {
+                    ShellContextMenu scm = new ShellContextMenu(new ShellItem(((cNKPMKJulxXeQFojX2.DirectoryNodeBase)selected).GetFolder().GetFullName()));
+                    try
+                    {
+                        scm.ShowContextMenu(this, this.cmsLocation);
+                    }
+                    catch { }
+                }
+            };
+            cmsOp.Opening += delegate(object o, CancelEventArgs e)
+            {
+                if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
+                {
+                    e.Cancel = true;
+                }
+            };
+            cmsOp.Items.Add(miExpand);
+            tvGroup.ContextMenuStrip = cmsOp;
+
+            tvGroup.MouseDoubleClick += delegate(object o, MouseEventArgs e)
+            {
+                TreeNode ntFindFile = tvGroup.GetNodeAt(e.X, e.Y);
+                if (ntFindFile == null)
+                    return;
+
+                if (ntFindFile is chiRlLIgWNlYTfKhY7.ShellFileNode)
+                {
+                    OpenFile(new Documents.DocumentFile(
+                        ((ntFindFile.Parent as cNKPMKJulxXeQFojX2.DirectoryNodeBase)).GetFolder().GetFullName()), ((chiRlLIgWNlYTfKhY7.ShellFileNode)ntFindFile).Item);
+                }
+            };
+            tvGroup.MouseClick += delegate(object o, MouseEventArgs e)
+            {
+                this.cmsLocation = e.Location;
+                TreeNode ntFindFile = tvGroup.GetNodeAt(e.X, e.Y);
+                if (ntFindFile == null)
+                    return;
+
+                if (e.Button == MouseButtons.Right && (Control.ModifierKeys & Keys.Shift) == Keys.Shift)
+                {
+                    tvGroup.ContextMenuStrip = new ContextMenuStrip();
+                    if (!(ntFindFile is cNKPMKJulxXeQFojX2.DirectoryNodeBase))
+                        ntFindFile = ntFindFile.Parent;
+                    ShellContextMenu scm = new ShellContextMenu(new ShellItem(((cNKPMKJulxXeQFojX2.DirectoryNodeBase)ntFindFile).GetFolder().GetFullName()));
+                    try
+                    {
+                        scm.ShowContextMenu(this, this.cmsLocation);
+                    }
+                    catch { }
+                }
+                else
+                {
+                    tvGroup.ContextMenuStrip = cmsOp;
+                }
+            };
+            tvGroup.Dock = DockStyle.Fill;
+
+            string text = Folder.Name;
+            if (text.Contains("\\u"))
+                text = "[U]" + aoCMfpjFRwZfVHH7RSF.TextConverter.DecodingUTF8String(text);
+            text = text + " ";
+            TabPage tabPage = new TabPage(text);
+            tabPage.ToolTipText = Folder.BuildDescription();
+            if (!this.ShowToolTips)
+                this.ShowToolTips = true;
+            tabPage.Controls.Add(tvGroup);
+            this.Controls.Add(tabPage);
+            this.SelectedIndex = this.TabCount - 1;
+        }
+
+        private void OpenFile(Documents.DocumentFile fi, ibuyDrjj8pN0EuE8TKH.TextRange fnFile)
+        {
+            if (null != fi && fi.FindFile() == MWaJSF7Vsj2O3eePyMq.EntryCategory.File)
+            {
+                if (w8FAfZ7gMweDDXBUvt9.FileFilterHelper.IsBrowserFile(fi.GetExtension()))
+                {
+                    JavaVersionReader.BrowserLauncher.Open(fi.GetFullPath());
+                    return;
+                }
+                else if (WorkspacePanel.EditorPane.editorTabs.SearchFile(fi))
+                {
+                    WorkspacePanel.EditorPane.editorTabs.GotoBookMark(fi);
+                }
+                else
+                {
+                    WorkspacePanel.EditorPane.editorTabs.OpenDocument(fi, AppEnvironment.AppEnvironment.ToolOptions.DetectFileEncoding(fi));
+                }
+                (WorkspacePanel.EditorPane.editorTabs.FindDocument(fi) as VSa9pw7cpgQvEaIr6QB.EditorTextBox).SelectText(fnFile.GetStart(), fnFile.GetLength());
+            }
+        }
+    }
+}
