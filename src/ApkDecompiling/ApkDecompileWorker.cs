@@ -4,11 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Collections.Generic;
 
-using XSukUPjG6hM09t2xmw5;
 using BackgroundTasks;
-using HnGxj07Ou3VI3dRZjN5;
-using cScckQ74sw9vqDDvdwK;
-using kub2PcgX1sqSfquy1d;
 using Localization;
 using Documents;
 using JavaVersionReader;

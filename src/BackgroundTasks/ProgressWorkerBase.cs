@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using XSukUPjG6hM09t2xmw5;
 
 namespace BackgroundTasks
 {

@@ -2,8 +2,8 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
-using mFKwEkFF0LJV6INNxOm;
 using System.ComponentModel;
+using ConsoleControl;
 using JavaVersionReader;
 using Net.Raldevan.ApkIDE.Properties;
 

@@ -18,8 +18,8 @@ namespace SearchPanes
 		private System.Windows.Forms.Button btnSearchAll;
 		private System.Windows.Forms.Button btnReplaceAll;
 		private System.Windows.Forms.Label lblSupportedFileTypes;
-		private UypOpK7IvtRXnXrfIau.FlatStyleButton sbtnReplacementTerm;
-		private UypOpK7IvtRXnXrfIau.FlatStyleButton sbtnSearchTerm;
+		private Controls.FlatStyleButton sbtnReplacementTerm;
+		private Controls.FlatStyleButton sbtnSearchTerm;
 		
 		private System.Windows.Forms.ContextMenuStrip cmsOpReplacement;
 		private System.Windows.Forms.ToolStripMenuItem tmiRepConverToUnicode;
@@ -124,8 +124,8 @@ namespace SearchPanes
 			this.btnReplaceAll = new System.Windows.Forms.Button();
 			this.btnSearchAll = new System.Windows.Forms.Button();
 			this.btnEditSearchFileTypes = new System.Windows.Forms.Button();
-			this.sbtnReplacementTerm = new UypOpK7IvtRXnXrfIau.FlatStyleButton();
-			this.sbtnSearchTerm = new UypOpK7IvtRXnXrfIau.FlatStyleButton();
+			this.sbtnReplacementTerm = new Controls.FlatStyleButton();
+			this.sbtnSearchTerm = new Controls.FlatStyleButton();
 			this.btnReplacementTerm = new System.Windows.Forms.Button();
 			this.btnEditSearchTerm = new System.Windows.Forms.Button();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);

@@ -9,16 +9,10 @@ using System.Windows.Forms;
 using App.Messaging;
 using FileSearch;
 using FileTypes;
-using Gu9gRhj1m31sKDg4BNy;
-using hAQDae72r0ukkecKL7i;
-using KNn745jgujBQPW8L3Wv;
 using Localization;
-using nNpIs2GRqfR0C98sIW;
 using SearchModel;
-using SfUkAEkvevIgAJhK6V;
 using Workspace;
-using XSukUPjG6hM09t2xmw5;
-using aoCMfpjFRwZfVHH7RSF;
+using BackgroundTasks;
 using AppEnv = AppEnvironment.AppEnvironment;
 
 namespace SearchPanes

@@ -11,7 +11,7 @@ using Net.Raldevan.ApkIDE.Properties;
 
 namespace TreeBrowser
 {
-    public class ExplorerTabs : xuvyGt7AjAETCopPt2O.CustomTabControl
+    public class ExplorerTabs : Controls.CustomTabControl
     {
         private Point cmsLocation;
 
@@ -121,7 +121,7 @@ namespace TreeBrowser
             this.SelectedIndex = this.TabCount - 1;
         }
 
-        private void OpenFile(Documents.DocumentFile fi, ibuyDrjj8pN0EuE8TKH.TextRange fnFile)
+        private void OpenFile(Documents.DocumentFile fi, SearchModel.TextRange fnFile)
         {
             if (null != fi && fi.FindFile() == MWaJSF7Vsj2O3eePyMq.EntryCategory.File)
             {

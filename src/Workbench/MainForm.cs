@@ -1,14 +1,12 @@
 namespace Workbench
 {
     using Splitters;
-    using mtX7TaAAXAtCIdNhmJ;
     using JavaVersionReader;
     using ApkDecompiling;
     using ApkBuild;
     using App.Messaging;
     using Documents;
     using ApkInspection;
-    using trPTVEjVCgRvRHYJl8y;
     using Editors2;
     using QrCodeBuilder;
     using SearchResultsUi;
@@ -20,25 +18,14 @@ namespace Workbench
     using SplashWindow;
     using Localization;
     using ControlCollection;
-    using nNpIs2GRqfR0C98sIW;
-    using hAQDae72r0ukkecKL7i;
     using SdkValidation;
-    using y4m1jquXs4GRqVSGyk;
     using OutputView;
-    using ddbkitjzam9G4pnSuuT;
-    using XSukUPjG6hM09t2xmw5;
-    using XgVhMB7aNkqKl4ZKCqB;
-    using FLyxI97qe7v7SFHfoIQ;
-    using ANQCK57SlhJIDVyFryO;
-    using zbklxK7WwbPM0lx05vA;
-    using oqbDGphqSwhynbDaaQ;
     using ApkIdeOptions;
     using AboutDialogs;
     using LanguageFiles;
     using NetUtilities;
     using Net.Raldevan.ApkIDE.Properties;
     using SkinSharp;
-    using cScckQ74sw9vqDDvdwK;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -49,6 +36,7 @@ namespace Workbench
     using System.Threading;
     using System.Windows.Forms;
     using Workspace;
+    using BackgroundTasks;
     public class MainForm : Form
     {
         private SplashForm splashForm;

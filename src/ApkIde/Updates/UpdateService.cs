@@ -4,7 +4,7 @@ using System.Text;
 using System.Xml;
 using System.Windows.Forms;
 using Net.Raldevan.ApkIDE.Properties;
-using xjoR9bzW6Bw3oC0yp4;
+using Localization;
 
 namespace ApkIde.Updates
 {
@@ -29,7 +29,7 @@ namespace ApkIde.Updates
             }
         }
 
-        public static void LoadAds(List<AdItem> adsList)
+        public static void LoadAds(List<LanguageInfo> adsList)
         {
             try
             {
@@ -48,7 +48,7 @@ namespace ApkIde.Updates
                 {
                     string msg = xn.SelectSingleNode("Msg").InnerText;
                     string url = xn.SelectSingleNode("Url").InnerText;
-                    adsList.Add(new AdItem(msg, url));
+                    adsList.Add(new LanguageInfo(msg, url));
                 }
             }
             catch
