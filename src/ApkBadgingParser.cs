@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ApkInspection;
+using JavaVersionReader;
 
 class ApkBadgingParser
 {
@@ -12,7 +13,7 @@ class ApkBadgingParser
         const string NEW_LINE = "\r\n";
         const string SIGN_QUOTE = "'";
 
-        if (string.IsNullOrEmpty(e.WWiunUTx5C()) || !File.Exists(e.WWiunUTx5C()))
+        if (string.IsNullOrEmpty(e.GetFullPath()) || !File.Exists(e.GetFullPath()))
         {
             throw new IOException("Apk File is NOT Exists.");
         }
@@ -22,20 +23,20 @@ class ApkBadgingParser
         List<string> commands = new List<string>();
 
         commands.Add(string.Format("set path={0}",
-                          Path.Combine(SdkLocator.jZ8AiGLlGc(),
+                          Path.Combine(AppEnvironment.AppEnvironment.GetJdkPath(),
                                         "bin")));
 
         commands.Add(string.Format("aapt dump badging \"{0}\" > \"{1}\"",
-                                   e.WWiunUTx5C(),
+                                   e.GetFullPath(),
                                    aapt_output_file_path));
 
-        new ShellRunner().wXg8hiKlQS(commands.ToArray(), true, true);
+        new ShellRunner().Run(commands.ToArray(), true, true);
 
         System.Text.Encoding encoding = System.Text.Encoding.UTF8;
-        string content_aapt_output = FileTextReader.Qfcjinfq7Y(aapt_output_file_path, encoding);
+        string content_aapt_output = FileTextReader.ReadAllText(aapt_output_file_path, encoding);
         string[] lines_aapt_output = content_aapt_output.Split(NEW_LINE.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-        e.m9xuKc6pBT(new List<string>());
-        e.nCZuWCswes(new List<string>());
+        e.SetPermissions(new List<string>());
+        e.SetFeatures(new List<string>());
         foreach (string line in lines_aapt_output)
         {
             string prefix;
@@ -43,13 +44,13 @@ class ApkBadgingParser
             {
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
-                e.l7HuAGll0O().Add(prefix);
+                e.GetPermissions().Add(prefix);
             }
             else if (line.StartsWith(prefix = "uses-feature:"))
             {
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
-                e.HTZu5s12Lh().Add(prefix);
+                e.GetFeatures().Add(prefix);
             }
             else if (line.StartsWith("package"))
             {
@@ -65,7 +66,7 @@ class ApkBadgingParser
                     prefix = SIGN_QUOTE;
                     var index_name_end = line.IndexOf(prefix, index_name_start);
 
-                    e.QwtuQj0DbK(line.Substring(index_name_start, index_name_end - index_name_start));
+                    e.SetPackageName(line.Substring(index_name_start, index_name_end - index_name_start));
                 }
 
                 prefix = PREFIX_VERSION_CODE;
@@ -75,7 +76,7 @@ class ApkBadgingParser
                     prefix = SIGN_QUOTE;
                     var index_versionCode_end = line.IndexOf(prefix, index_versionCode_start);
 
-                    e.kwmz400nC(line.Substring(index_versionCode_start, index_versionCode_end - index_versionCode_start));    
+                    e.SetVersionCode(line.Substring(index_versionCode_start, index_versionCode_end - index_versionCode_start));    
                 }
 
                 prefix = PREFIX_VERSION_NAME;
@@ -85,20 +86,20 @@ class ApkBadgingParser
                     prefix = SIGN_QUOTE;
                     var index_versionName_end = line.IndexOf(prefix, index_versionName_start);
 
-                    e.qpDuaHUpj1(line.Substring(index_versionName_start, index_versionName_end - index_versionName_start));    
+                    e.SetVersionName(line.Substring(index_versionName_start, index_versionName_end - index_versionName_start));    
                 }
             }
             else if (line.StartsWith(prefix = "sdkVersion:"))
             {
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
-                e.oToufNuqj4(prefix);
+                e.SetMinSdkVersion(prefix);
             }
             else if (line.StartsWith(prefix = "targetSdkVersion:"))
             {
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
-                e.gFguEGIZvt(prefix);
+                e.SetTargetSdkVersion(prefix);
             }
             else if (line.StartsWith("application"))
             {
@@ -122,7 +123,7 @@ class ApkBadgingParser
                     prefix = SIGN_QUOTE;
                     var index_icon_end = line.IndexOf(prefix, index_icon_start);
 
-                    e.etJdAag3L(line.Substring(index_icon_start, index_icon_end - index_icon_start));
+                    e.SetAppLabel(line.Substring(index_icon_start, index_icon_end - index_icon_start));
                 }
             }
             else if (line.StartsWith(prefix = "supports-screens:"))
@@ -130,14 +131,14 @@ class ApkBadgingParser
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
                 string[] items = prefix.Split(WHITE_SPACE.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                e.mbFu644Qit(items);
+                e.SetSupportScreens(items);
             }
             else if (line.StartsWith(prefix = "densities:"))
             {
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
                 string[] items = prefix.Split(WHITE_SPACE.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                e.PqFueaZDOQ(items);
+                e.SetDensities(items);
             }
         }
     }

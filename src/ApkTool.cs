@@ -5,6 +5,8 @@ using System.Text;
 using System.IO;
 using GongSolutions.Shell;
 using ApkInspection;
+using BackgroundTasks;
+using JavaVersionReader;
 
 class ApkTool
 {
@@ -53,7 +55,7 @@ class ApkTool
         if (AppEnvironment.AppEnvironment.IsIgnoreErrors())
             objCmd.SetIgnoreErrors(true);
 
-        AppEnvironment.AppEnvironment.ApplyShellSettings(objCmd);
+        AppEnvironment.AppEnvironment.SetCurrentWorker(objCmd);
 
         List<string> cmds = new List<string>();
         cmds.Add(string.Format("set path={0}", Path.Combine(AppEnvironment.AppEnvironment.GetJdkPath(), "bin")));
@@ -85,7 +87,7 @@ class ApkTool
     /// <param name="signedOutFile">签名后的apk文件</param>
     public static bool SignApk(string apkFile, out string signedOutFile, bool useSignJar = false, string keystore = null, string storepass = null, string keypass = null, string alias = null)
     {
-        string appname = JavaVersionReader.BrowserLauncher.GetFileNameWithoutExtension(apkFile);
+        string appname = JavaVersionReader.BrowserLauncher.GetFileTitle(apkFile);
         string destPath = Path.Combine(new FileInfo(apkFile).DirectoryName, appname + "_Signed" + ".apk");
 
         if (File.Exists(destPath))
@@ -190,7 +192,7 @@ class ApkTool
         list.Add(string.Format("d2j-dex2jar --force \"{0}\"", afile));
         ShellRunner runner = new ShellRunner();
         runner.Run(list.ToArray(), true, true);
-        string newJar = Path.Combine(new FileInfo(afile).Directory.FullName, JavaVersionReader.BrowserLauncher.GetFileNameWithoutExtension(afile) + "-dex2jar.jar");
+        string newJar = Path.Combine(new FileInfo(afile).Directory.FullName, JavaVersionReader.BrowserLauncher.GetFileTitle(afile) + "-dex2jar.jar");
 
         try
         {

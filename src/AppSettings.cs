@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using Net.Raldevan.ApkIDE;
 using Localization;
+using XmlSettings;
 using System.Globalization;
 
 
@@ -115,7 +116,7 @@ class AppSettings
 
     public string GetLanguageFilePath()
     {
-        return Path.Combine(Application.StartupPath, @"Langs\" + GetLanguage());
+        return Path.Combine(Application.StartupPath, "Langs", GetLanguage());
     }
 
     public string GetLanguage()
@@ -421,8 +422,8 @@ class AppSettings
         for (int i = 0; i < GetRegexRules().Count; i++)
         {
             ConfigNode item = section["Item" + i];
-            item["Desc"].Value = GetRegexRules()[i].GetDescription();
-            item["Content"].Value = GetRegexRules()[i].GetContent();
+            item["Desc"].Value = GetRegexRules()[i].GetText();
+            item["Content"].Value = GetRegexRules()[i].GetUrl();
         }
 
         section = config.Settings["OtherOptions"];

@@ -131,7 +131,7 @@ namespace AboutDialogs
 						
 			dataGridView1.DataSource = tb;
 			
-			Localization.Localizer.ApplyLanguage(this, AppEnvironment.AppEnvironment.GetInstance().GetLanguage(),false);
+			Localization.Localizer.ApplyLanguage(this, AppEnvironment.AppEnvironment.GetSettings().GetLanguage(),false);
 			
 			lnkLangInfo.Text = string.Format(lnkLangInfo.Text,Localization.Localizer.GetString("sLANG_AUTHOR_NAME"));
 			toolTip1.SetToolTip(lnkLangInfo,Localization.Localizer.GetString("sLANG_AUTHOR_EMAIL"));

@@ -77,7 +77,7 @@ namespace ApkBuild
             // -----------------验证部分-----------------------------
             try
             {
-                this.m_backgroundWorker.ReportProgress(10, new ProgressReport(msg, Logger.MessageKind.Processing));
+                this.worker.ReportProgress(10, new ProgressReport(msg, Logger.MessageKind.Processing));
                 // 如果APK文件存在，先删除
                 try
                 {
@@ -88,29 +88,29 @@ namespace ApkBuild
                 var result = ApkTool.BuildApk(mSrcPath, mDestPath, mFrameworkList);
                 msg = result ? Localizer.GetString("sTipSuccessfully") : Localizer.GetString("sTipFailedCompiling");
                 int processValue = result ? 60 : 100;
-                this.m_backgroundWorker.ReportProgress(processValue, new ProgressReport(msg, Logger.MessageKind.Status));
+                this.worker.ReportProgress(processValue, new ProgressReport(msg, Logger.MessageKind.Status));
                 if (!result)
                 {
-                    m_result = new WorkResult(null, false);
+                    Result = new WorkResult(null, false);
                     return;
                 }
             }
             catch (Exception ex)
             {
-                this.m_backgroundWorker.ReportProgress(100, new ProgressReport("Error:" + ex.Message, Logger.MessageKind.Status));
-                m_result = new WorkResult(null, false);
+                this.worker.ReportProgress(100, new ProgressReport("Error:" + ex.Message, Logger.MessageKind.Status));
+                Result = new WorkResult(null, false);
                 return;
             }
             // ------------------------------------------------------
             msg = Localizer.GetString("sTipApkSigning");
             try
             {
-                this.m_backgroundWorker.ReportProgress(70, new ProgressReport(msg, Logger.MessageKind.Processing));
+                this.worker.ReportProgress(70, new ProgressReport(msg, Logger.MessageKind.Processing));
                 // 开始签名...
                 string signOutput = null;
                 if (ApkTool.SignApk(mDestPath, out signOutput, UseJarsigner, KeystoreFile, KeystorePassword, KeyPassword, KeyAlias))
                 {
-                    this.m_backgroundWorker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Status));
+                    this.worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Status));
                     try
                     {
                         // 删除原始文件
@@ -120,34 +120,34 @@ namespace ApkBuild
                         }
                         // 移动文件
                         File.Move(signOutput, mDestPath);
-                        m_result = new WorkResult(mDestPath, true);
+                        Result = new WorkResult(mDestPath, true);
                     }
                     catch (Exception ex)
                     {
                         mDestPath = signOutput;
                         // 移动失败，直接返回签名后的文件
-                        this.m_backgroundWorker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipErrorInfo") + ex.Message, Logger.MessageKind.Status));
-                        m_result = new WorkResult(signOutput, false);
+                        this.worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipErrorInfo") + ex.Message, Logger.MessageKind.Status));
+                        Result = new WorkResult(signOutput, false);
                     }
                 }
                 else
                 {
-                    m_result = new WorkResult(null, false);
+                    Result = new WorkResult(null, false);
                 }
             }
             catch (Exception ex)
             {
-                this.m_backgroundWorker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipErrorInfo") + ex.Message, Logger.MessageKind.Status));
-                m_result = new WorkResult(null, false);
+                this.worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipErrorInfo") + ex.Message, Logger.MessageKind.Status));
+                Result = new WorkResult(null, false);
             }
-            e.Result = m_result;
+            e.Result = Result;
         }
         /// <summary>
         /// 单独重写完成方法
         /// </summary>
         protected override void OnRunWorkerCompleted(RunWorkerCompletedEventArgs e)
         {
-            var workResult = m_result;
+            var workResult = Result;
             if (workResult.IsCompletedSuccessfully())
             {
                 Logger.Log2(Localizer.GetString("sTipCreatedApkInfo") + workResult.Value, Logger.MessageKind.MessageBox);

@@ -54,7 +54,7 @@ namespace BackgroundTasks
             pb.Value = e.ProgressPercentage;
             if (e.UserState != null)
             {
-                (e.UserState as HnGxj07Ou3VI3dRZjN5.ProgressReport).Apply();
+                (e.UserState as ProgressReport).Apply();
             }
             OnProgressChanged(e);
         }

@@ -35,27 +35,27 @@ namespace Commands
 
 		private void StartShell()
 		{
-			Commander.Rll5luFgnU("cmd", "");
-			Commander.NbX52jY0UY(string.Format("set path={0}", Path.Combine(AppEnvironment.AppEnvironment.zvEuvT0hgS(), "bin")), Color.White, true);
+			Commander.StartProcess("cmd", "");
+			Commander.Execute(string.Format("set path={0}", Path.Combine(AppEnvironment.AppEnvironment.GetJdkPath(), "bin")), Color.White, true);
 		}
 
 		private void tbtnClearOutput_Click(object sender, EventArgs e)
 		{
-			Commander.LkK5RcBGBU();
+			Commander.ClearOutput();
 		}
 
 		private void tbtnSyscmd_Click(object sender, EventArgs e)
 		{
-			BrowserLauncher.atSO9JIVod("cmd.exe");
+			BrowserLauncher.Open("cmd.exe");
 		}
 
 		private void tbtnReboot_Click(object sender, EventArgs e)
 		{
-			if (Commander.vmx5gTgYJQ)
+			if (Commander.IsProcessRunning)
 			{
-				Commander.LkK5RcBGBU();
-				Commander.D4f5pIDM54();
-				Commander.IDf59SjQMF = true;
+				Commander.ClearOutput();
+				Commander.StopProcess();
+				Commander.IsInputEnabled = true;
 				StartShell();
 			}
 		}
@@ -64,11 +64,11 @@ namespace Commands
 		{
 			if (sender == tbtnRunAdbLog)
 			{
-				Commander.NbX52jY0UY("adb logcat", Color.White, true);
+				Commander.Execute("adb logcat", Color.White, true);
 			}
 			else if (sender == tbtnRunAdbShell)
 			{
-				Commander.NbX52jY0UY("adb shell", Color.White, true);
+				Commander.Execute("adb shell", Color.White, true);
 			}
 		}
 
@@ -101,12 +101,12 @@ namespace Commands
 			// 
 			this.Commander.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.Commander.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.Commander.IDf59SjQMF = true;
+			this.Commander.IsInputEnabled = true;
 			this.Commander.Location = new System.Drawing.Point(0, 25);
 			this.Commander.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.Commander.Name = "Commander";
-			this.Commander.UOl5qVr5jL = false;
-			this.Commander.aPx5clebkt = false;
+			this.Commander.SendKeyboardCommandsToProcess = false;
+			this.Commander.ShowDiagnostics = false;
 			this.Commander.Size = new System.Drawing.Size(397, 240);
 			this.Commander.TabIndex = 2;
 			// 

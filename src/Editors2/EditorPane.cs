@@ -1,3 +1,5 @@
+using ApkIde.Project;
+using Documents;
 using Editors;
 using EncodingInfo;
 using Net.Raldevan.ApkIDE.Properties;
@@ -6,6 +8,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Trees;
 using Workspace;
 
 namespace Editors2
@@ -273,7 +276,7 @@ namespace Editors2
             DocumentEditor ctrl = editorTabs.GetSelectCtrl();
             if (ctrl != null)
             {
-                ctrl.MFile.SetEncoding((tcbxEncoding.SelectedItem as EncodingItem).Item);
+                ctrl.MFile.SetEncoding((tcbxEncoding.SelectedItem as EncodingItem).JE());
             }
         }
 
@@ -311,7 +314,7 @@ namespace Editors2
             }
             else if (sender == tmiCloseAllEditors)
             {
-                editorTabs.CloseAllTab();
+                editorTabs.CloseAll();
             }
         }
 
@@ -357,12 +360,12 @@ namespace Editors2
 
             if (sender == tmiSchConvertToAscII || sender == miConvertToAscII)
             {
-                text = TextConverter.ConvertToAscii(text);
+                text = TextConverter.UnicodeToAscii(text);
                 editorTabs.GetSelectCtrl().SetSelectedText(text);
             }
             else if (sender == tmiSchConvertToUnicode || sender == miConvertToUnicode)
             {
-                text = TextConverter.ConvertToUnicode(text);
+                text = TextConverter.AsciiToUnicode(text);
                 editorTabs.GetSelectCtrl().SetSelectedText(text);
             }
         }
@@ -370,14 +373,14 @@ namespace Editors2
         private void onSendTo_Search_Clicked(object sender, EventArgs e)
         {
             string text = editorTabs.GetSelectCtrl().GetSelectedText();
-            SearchPane.SetFilter(text);
+            SearchPane.SetSearchText(text);
         }
 
         private void onSchSendTo_Search_Clicked(object sender, EventArgs e)
         {
             if (editorTabs.GetSelectCtrl() != null)
             {
-                SearchPane.SetFilter(editorTabs.GetSelectCtrl().GetSelectedText());
+                SearchPane.SetSearchText(editorTabs.GetSelectCtrl().GetSelectedText());
                 SearchPane.FocusSearchBox();
             }
         }
@@ -1029,7 +1032,7 @@ namespace Editors2
             EncodingItem item = new EncodingItem(o.MFile.GetEncoding());
             if (!tcbxEncoding.Items.Contains(item))
             {
-                item.Item = System.Text.Encoding.Default;
+                item.JE(System.Text.Encoding.Default);
             }
 
             tcbxEncoding.SelectedItem = item;
@@ -1037,15 +1040,15 @@ namespace Editors2
 
             tbtnOpenJavaSrc.Enabled = ((object)o is EditorTextBox) && ((object)o as EditorTextBox).HasJavaSource();
 
-            string path = o.MFile.GetPath();
-            FileNode node = ProjectPane.tvFiles.GetSelectedNode();
-            if (node == null || node.GetFile().GetPath() != path)
+            string path = o.MFile.GetFullPath();
+            FileNode node = ProjectPane.GetSelectedNode();
+            if (node == null || node.GetDocument().GetFullPath() != path)
             {
                 ApkProject project = ProjectPane.Project;
                 if (project != null)
                 {
-                    path = project.GetSourceDir().GetFullPath() + path.Replace(project.Work, string.Empty);
-                    ProjectPane.tvFiles.SelectPath(new WindowsPath(path));
+                    path = project.Work + path.Replace(project.Work, string.Empty);
+                    ProjectPane.SetSelectedNode(ProjectPane.categoryTree.FindNode(new WindowsPath(path)));
                 }
             }
         }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using Documents;
 
 namespace FileInfoViews {
 	/// <summary>
@@ -49,7 +50,7 @@ namespace FileInfoViews {
 						case FileKind.jpe:
 						case FileKind.jpeg:
 							int[] v = GetImageSize(e);
-							lblMFileInfo.Text = String.Format("{0} {1}×{2}", e.GetDisplayName(), v[0], v[1]);
+							lblMFileInfo.Text = String.Format("{0} {1}×{2}", e.GetName(), v[0], v[1]);
 							picMFileInfo.ImageLocation = e.GetFullPath();
 							btnReplaceImage.Enabled = true;
 							isImage = true;
@@ -59,7 +60,7 @@ namespace FileInfoViews {
 						case FileKind.wav:
 						case FileKind.ogg:
 							// Use default audio play icon.
-							picMFileInfo.ImageLocation = "Appres\\PlayAudio.png";
+							picMFileInfo.ImageLocation = Path.Combine("Appres", "PlayAudio.png");
 							lblMFileInfo.Text = GetFileInfoText(e);
 							btnReplaceImage.Enabled = true;
 							isImage = false;
@@ -175,7 +176,7 @@ namespace FileInfoViews {
 			else if (e == btnPlayPauseAudio) { // Play/Pause/Resume controller.
 				switch (Int32.Parse(btnPlayPauseAudio.Tag.ToString())) {
 					case 0: // Stop->Play.
-						audioPlayer.Open(currentFile.GetMediaPath(), OnPlaybackEnded);
+						audioPlayer.Open(currentFile.GetFullPath(), OnPlaybackEnded);
 						audioPlayer.Play();
 						btnPlayPauseAudio.Tag = "1";
 						btnPlayPauseAudio.Image = Net.Raldevan.ApkIDE.Properties.Resources.PausePlay;

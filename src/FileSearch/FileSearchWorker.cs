@@ -39,9 +39,9 @@ namespace FileSearch
         /// </summary>
         protected bool useRegex;
         /// <summary>
-        /// 搜索二进制文件
+        /// 包含子文件夹
         /// </summary>
-        protected bool searchBinary;
+        protected bool includeSubFolders;
         /// <summary>
         /// 文件类型列表
         /// </summary>
@@ -55,13 +55,13 @@ namespace FileSearch
         /// <param name="keyword">关键词</param>
         /// <param name="directory">工作目录</param>
         /// <param name="filter">过滤条件</param>
+        /// <param name="includeSubFolders">包含子文件夹</param>
         /// <param name="matchCase">区分大小写</param>
         /// <param name="wholeWord">匹配整个单词</param>
         /// <param name="useRegex">使用正则表达式</param>
-        /// <param name="searchBinary">搜索二进制文件</param>
         /// <param name="fileExtsForSearch">查找的文件扩展名</param>
         public FileSearchWorker(ToolStripProgressBar m_progressBar, Action<WorkResult> endDoWork, string keyword, string directory,
-           string filter, bool matchCase, bool wholeWord, bool useRegex, bool searchBinary, List<string> fileExtsForSearch)
+           string filter, bool includeSubFolders, bool matchCase, bool wholeWord, bool useRegex, List<string> fileExtsForSearch)
             : base(m_progressBar, endDoWork)
         {
             this.keyword = keyword;
@@ -70,7 +70,7 @@ namespace FileSearch
             this.matchCase = matchCase;
             this.wholeWord = wholeWord;
             this.useRegex = useRegex;
-            this.searchBinary = searchBinary;
+            this.includeSubFolders = includeSubFolders;
             this.fileExtensions = fileExtsForSearch;
         }
         /// <summary>
@@ -85,19 +85,19 @@ namespace FileSearch
             searcher.SetMatchCase(matchCase);
             searcher.SetWholeWord(wholeWord);
             searcher.SetUseRegex(useRegex);
-            searcher.SetSearchBinary(searchBinary);
+            searcher.SetIncludeSubFolders(includeSubFolders);
             searcher.SetFileExtensions(fileExtensions);
-            searcher.Search(this.m_backgroundWorker, true);
-            m_result = new WorkResult(searcher.GetResult(), true);
+            searcher.Search(this.worker, true);
+            Result = new WorkResult(searcher.GetResult(), true);
             // 返回信息
-            this.m_backgroundWorker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Status));
+            this.worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Status));
         }
         /// <summary>
         /// 单独重写完成方法
         /// </summary>
         protected override void OnRunWorkerCompleted(RunWorkerCompletedEventArgs e)
         {
-            Logger.Log2(string.Format(Localizer.GetString("sTipSearchResultStatistics"), (m_result.Value as SearchSettings).CountExcludeRules()), Logger.MessageKind.Status);
+            Logger.Log2(string.Format(Localizer.GetString("sTipSearchResultStatistics"), (Result.Value as SearchSettings).CountExcludeRules()), Logger.MessageKind.Status);
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Threading;
 
 namespace FileWatching
 {
-    class FileChangeMonitor
+    public class FileChangeMonitor
     {
         private List<FileSystemWatcher> watchers;
         private List<string> changedPaths;

@@ -32,12 +32,12 @@ namespace JavaSourceViewing
 		
 		public void ShowSource(string javaFile)
 		{
-			edtPane.editorTabs.ForceOpen(new Documents.DocumentFile(javaFile),null);
+			edtPane.editorTabs.OpenDocument(new Documents.DocumentFile(javaFile),null);
 		}
 		
 		void MyFormLoad(object sender, EventArgs e)
 		{
-			Localization.Localizer.ApplyLanguage(this, AppEnvironment.AppEnvironment.GetInstance().GetLanguage(),false);
+			Localization.Localizer.ApplyLanguage(this, AppEnvironment.AppEnvironment.GetSettings().GetLanguage(),false);
 			return;
 		}
 		
@@ -94,7 +94,7 @@ namespace JavaSourceViewing
 			pInfo.CustomColors.InnerBorderColor = System.Drawing.SystemColors.Window;
 			pInfo.Dock = System.Windows.Forms.DockStyle.Left;
 			pInfo.ForeColor = System.Drawing.SystemColors.ControlText;
-			pInfo.Image = null;
+			pInfo.HeadIcon = null;
 			pInfo.Location = new System.Drawing.Point(0, 0);
 			pInfo.MinimumSize = new System.Drawing.Size(27, 27);
 			pInfo.Name = "panel1";
@@ -178,14 +178,14 @@ namespace JavaSourceViewing
 			// 
 			// edtPane
 			// 
-			edtPane.ShowTabs(false);
-			edtPane.ShowFindReplaceToolbar(false);
-			edtPane.ShowGotoToolbar(false);
-			edtPane.ShowLineNumbers(false);
-			edtPane.ShowIndentationGuides(false);
-			edtPane.ShowLongLinesMarker(false);
-			edtPane.ShowWhiteSpace(false);
-			edtPane.ShowEndOfLine(false);
+			edtPane.ShowCut = false;
+			edtPane.ShowOpenJavaSrc = false;
+			edtPane.ShowPaste = false;
+			edtPane.ShowRedo = false;
+			edtPane.ShowSave = false;
+			edtPane.ShowSaveAll = false;
+			edtPane.ShowSearch = false;
+			edtPane.ShowUndo = false;
 			edtPane.Dock = System.Windows.Forms.DockStyle.Fill;
 			edtPane.Location = new System.Drawing.Point(203, 0);
 			edtPane.Name = "edtPane";

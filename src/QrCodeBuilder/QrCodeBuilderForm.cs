@@ -127,14 +127,14 @@ namespace QrCodeBuilder {
 		}
 		private void QRCodeBuilderDialog_Load(object sender, EventArgs e) {
 			cbxScale.SelectedIndex = 5;
-			Localizer.ApplyLanguage(this, AppEnvironment.AppEnvironment.GetInstance().GetLanguage(), false);
+			Localizer.ApplyLanguage(this, AppEnvironment.AppEnvironment.GetSettings().GetLanguage(), false);
 			if(!string.IsNullOrEmpty(ImageIconLabelText)) {
 				lblImageIcon.Text = ImageIconLabelText;
 			}
 			if(!string.IsNullOrEmpty(MessageLabelText)) {
 				lblTextMsg.Text = MessageLabelText;
 			}
-			string defaultQrCodePath = "Appres\\EvriVo_QRCode.png";
+			string defaultQrCodePath = Path.Combine("Appres", "EvriVo_QRCode.png");
 			if(System.IO.File.Exists(defaultQrCodePath)) {
 				ShowQRCode(Image.FromFile(defaultQrCodePath));
 			}

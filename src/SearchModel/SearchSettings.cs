@@ -181,7 +181,7 @@ namespace SearchModel
             string findTextToShow = GetKeyword();
             if (findTextToShow.Contains("\\u"))
             {
-                findTextToShow = "[U]" + TextConverter.UnicodeCode2Unicode(findTextToShow);
+                findTextToShow = "[U]" + TextConverter.AsciiToUnicode(findTextToShow);
             }
             if (findTextToShow.Length > 500)
             {

@@ -7,10 +7,12 @@ using System.Threading;
 using System.Windows.Forms;
 
 using App.Messaging;
+using Documents;
 using FileSearch;
 using FileTypes;
 using Localization;
 using SearchModel;
+using Trees;
 using Workspace;
 using BackgroundTasks;
 using AppEnv = AppEnvironment.AppEnvironment;
@@ -109,6 +111,11 @@ namespace SearchPanes
 			tbxSearchTerm.Text = text;
 		}
 		
+		public void FocusSearchBox()
+		{
+			tbxSearchTerm.Focus();
+		}
+		
 		public string GetReplaceText()
 		{
 			return tbxReplacementTerm.Text;
@@ -151,7 +158,7 @@ namespace SearchPanes
 			                                               includeSubFolders, matchCase,
 			                                               matchWholeWord, regExEnabled,
 			                                               fileExtsForSearch);
-			worker.Start();
+			worker.DoRun();
 		}
 		
 		public void StartReplace(string searchTerm, string replacementTerm, string searchInFolder,
@@ -169,7 +176,7 @@ namespace SearchPanes
 			                                   includeSubFolders, matchCase,
 			                                   matchWholeWord, regExEnabled,
 			                                   fileExtsForSearch);
-			task.Start();
+			task.DoRun();
 		}
 		
 		public string[] GetSearchHistory()
@@ -208,10 +215,10 @@ namespace SearchPanes
 		private void OnSearchPaneLoad(object sender, EventArgs e)
 		{
 			EventHandler presetHandler = new EventHandler(tmiToolStripMenuItem_Click);
-			foreach (LanguageInfo info in AppEnv.GetSettings().GetLanguageInfos())
+			foreach (LanguageInfo info in AppEnv.GetSettings().GetRegexRules())
 			{
-				ToolStripMenuItem presetItem = new ToolStripMenuItem(info.GetName());
-				presetItem.Tag = info.GetPattern();
+				ToolStripMenuItem presetItem = new ToolStripMenuItem(info.GetText());
+				presetItem.Tag = info.GetUrl();
 				presetItem.Click += presetHandler;
 				tmiSchRegularExpression.DropDownItems.Add(presetItem);
 			}
@@ -220,23 +227,23 @@ namespace SearchPanes
 				searchInFolder.SelectedIndex = 0;
 			
 			searchFileTypes.Items.Add(AllFileTypes);
-			if (!searchFileTypes.Items.Contains(AppEnv.GetSettings().GetAllFileTypes()))
+			if (!searchFileTypes.Items.Contains(AppEnv.GetSettings().GetSearchExts()))
 			{
-				searchFileTypes.Items.Add(AppEnv.GetSettings().GetAllFileTypes());
+				searchFileTypes.Items.Add(AppEnv.GetSettings().GetSearchExts());
 			}
 			
-			if (!searchFileTypes.Items.Contains(AppEnv.GetSettings().GetLastFileTypes()))
+			if (!searchFileTypes.Items.Contains(AppEnv.GetSettings().GetSearchExtsSelected()))
 			{
-				searchFileTypes.Items.Add(AppEnv.GetSettings().GetLastFileTypes());
+				searchFileTypes.Items.Add(AppEnv.GetSettings().GetSearchExtsSelected());
 			}
 			
-			int index = searchFileTypes.Items.IndexOf(AppEnv.GetSettings().GetLastFileTypes());
+			int index = searchFileTypes.Items.IndexOf(AppEnv.GetSettings().GetSearchExtsSelected());
 			if (index == -1)
 				index = 0;
 			
 			searchFileTypes.SelectedIndex = index;
 			
-			if (AppEnv.GetSettings().IsGoogleTranslateEnabled())
+			if (AppEnv.GetSettings().GetTranslationEnabled())
 			{
 				if (CultureInfo.CurrentUICulture.LCID == 0x804)
 					translateUrl = "http://translate.google.cn/";
@@ -245,13 +252,13 @@ namespace SearchPanes
 				Navigate2Url(translateUrl, AppEnv.GetSettings().TranslateFrom, AppEnv.GetSettings().TranslateTo);
 			}
 			
-			tmiRealtimeTranslation.Checked = AppEnv.GetSettings().GetRealtimeTranslation();
+			tmiRealtimeTranslation.Checked = AppEnv.GetSettings().GetRealTimeEnabled();
 			
-			foreach (string search in AppEnv.GetSettings().GetSearchHistory())
+			foreach (string search in System.Linq.Enumerable.Reverse(AppEnv.GetSettings().GetSearchLog()))
 			{
 				AddRecentHistory(search, null);
 			}
-			foreach (string replace in AppEnv.GetSettings().GetReplaceHistory())
+			foreach (string replace in System.Linq.Enumerable.Reverse(AppEnv.GetSettings().GetReplaceLog()))
 			{
 				AddRecentHistory(null, replace);
 			}
@@ -306,15 +313,15 @@ namespace SearchPanes
 			if (searchInFolder.SelectedIndex == 0)
 				return WorkspacePanel.ProjectPane.Project.Work;
 			
-			FileNode node = WorkspacePanel.ProjectPane.FileTree.GetSelectedNode();
+			FileNode node = WorkspacePanel.ProjectPane.GetSelectedNode();
 			
-			if (node == null || node.GetFileInfo() == null ||
-			    node.GetFileInfo().GetKind() == FileKind.None)
+			if (node == null || node.GetDocument() == null ||
+			    node.GetDocument().GetCategory() == EntryCategory.None)
 			{
 				return WorkspacePanel.ProjectPane.Project.Work;
 			}
 			
-			return node.GetFileInfo().GetPath();
+			return node.GetDocument().GetFullPath();
 		}
 		
 		private List<string> GetSearchFileTypes()
@@ -338,23 +345,23 @@ namespace SearchPanes
 			string selected;
 			
 			if (searchFileTypes.SelectedItem.ToString() == "All(*.*)")
-				selected = AppEnv.GetSettings().GetAllFileTypes();
+				selected = AppEnv.GetSettings().GetSearchExts();
 			else
 				selected = searchFileTypes.SelectedItem.ToString();
 			 
 			FileTypesSelectDialog dialog = new FileTypesSelectDialog();
 			
-			dialog.AllExtensions(AppEnv.GetSettings().GetAllFileTypes());
+			dialog.AllExtensions(AppEnv.GetSettings().GetSearchExts());
 			
 			dialog.SelectExtensions(selected);
 			
 			if (dialog.ShowDialog(this) == DialogResult.OK)
 			{
-				AppEnv.GetSettings().SetAllFileTypes(dialog.AllExtensions());
-				AppEnv.GetSettings().SetLastFileTypes(dialog.CheckedExtensions());
-				if (!searchFileTypes.Items.Contains(AppEnv.GetSettings().GetLastFileTypes()))
-					searchFileTypes.Items.Add(AppEnv.GetSettings().GetLastFileTypes());
-				searchFileTypes.SelectedIndex = searchFileTypes.Items.IndexOf(AppEnv.GetSettings().GetLastFileTypes());
+				AppEnv.GetSettings().SetSearchExts(dialog.AllExtensions());
+				AppEnv.GetSettings().SetSearchExtsSelected(dialog.CheckedExtensions());
+				if (!searchFileTypes.Items.Contains(AppEnv.GetSettings().GetSearchExtsSelected()))
+					searchFileTypes.Items.Add(AppEnv.GetSettings().GetSearchExtsSelected());
+				searchFileTypes.SelectedIndex = searchFileTypes.Items.IndexOf(AppEnv.GetSettings().GetSearchExtsSelected());
 			}
 		}
 		
@@ -747,7 +754,7 @@ namespace SearchPanes
 
 		private void tmiRealtimeTranslation_Click(object sender, EventArgs e)
 		{
-			AppEnv.GetSettings().SetRealtimeTranslation(tmiRealtimeTranslation.Checked = !tmiRealtimeTranslation.Checked);
+			AppEnv.GetSettings().SetRealTimeEnabled(tmiRealtimeTranslation.Checked = !tmiRealtimeTranslation.Checked);
 		}
 
 		private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -874,7 +881,7 @@ namespace SearchPanes
 			SearchSettings settings = (args.Value as SearchSettings);
 			if (settings.CountExcludeRules() > 0)
 			{
-				WorkspacePanel.SearchResultPane.ResultTree.ShowResults(settings);
+				WorkspacePanel.SearchResultPane.Results.AddTreeGroup(settings);
 				WorkspacePanel.GetMainTabs().SelectedIndex=1;
 			}
 			
@@ -904,7 +911,7 @@ namespace SearchPanes
 		// data bind to the text of RealtimeTranslation!
 		private void tbxSearchTerm_TextChanged(object sender, EventArgs e)
 		{
-			if(sourceElement!=null && AppEnv.GetSettings().GetRealtimeTranslation())
+			if(sourceElement!=null && AppEnv.GetSettings().GetRealTimeEnabled())
 			{
 				//one way binding!
 				sourceElement.InnerText = tbxSearchTerm.Text;

@@ -22,7 +22,7 @@ namespace TreeBrowser
 
         public void AddTreeGroup(SearchSettings Folder)
         {
-            cZdkqjpCEZfWjNOIcW.NodeTreeView tvGroup = new cZdkqjpCEZfWjNOIcW.NodeTreeView();
+            NodeTreeView tvGroup = new NodeTreeView();
             tvGroup.AddRange(Folder.GetIncludeRules().ToArray());
             tvGroup.Font = new Font("宋体", 10.0f);
 
@@ -50,9 +50,9 @@ namespace TreeBrowser
             miExpand.Click += delegate(object o, EventArgs e)
             {
                 TreeNode selected = tvGroup.SelectedNode;
-                if (selected is cNKPMKJulxXeQFojX2.DirectoryNodeBase)
+                if (selected is DirectoryNodeBase)
                 {
-                    ShellContextMenu scm = new ShellContextMenu(new ShellItem(((cNKPMKJulxXeQFojX2.DirectoryNodeBase)selected).GetFolder().GetFullName()));
+                    ShellContextMenu scm = new ShellContextMenu(new ShellItem(((DirectoryNodeBase)selected).GetFolder().GetFullName()));
                     try
                     {
                         scm.ShowContextMenu(this, this.cmsLocation);
@@ -76,10 +76,10 @@ namespace TreeBrowser
                 if (ntFindFile == null)
                     return;
 
-                if (ntFindFile is chiRlLIgWNlYTfKhY7.ShellFileNode)
+                if (ntFindFile is ShellFileNode)
                 {
                     OpenFile(new Documents.DocumentFile(
-                        ((ntFindFile.Parent as cNKPMKJulxXeQFojX2.DirectoryNodeBase)).GetFolder().GetFullName()), ((chiRlLIgWNlYTfKhY7.ShellFileNode)ntFindFile).Item);
+                        ((ntFindFile.Parent as DirectoryNodeBase)).GetFolder().GetFullName()), ((ShellFileNode)ntFindFile).Item);
                 }
             };
             tvGroup.MouseClick += delegate(object o, MouseEventArgs e)
@@ -92,9 +92,9 @@ namespace TreeBrowser
                 if (e.Button == MouseButtons.Right && (Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                 {
                     tvGroup.ContextMenuStrip = new ContextMenuStrip();
-                    if (!(ntFindFile is cNKPMKJulxXeQFojX2.DirectoryNodeBase))
+                    if (!(ntFindFile is DirectoryNodeBase))
                         ntFindFile = ntFindFile.Parent;
-                    ShellContextMenu scm = new ShellContextMenu(new ShellItem(((cNKPMKJulxXeQFojX2.DirectoryNodeBase)ntFindFile).GetFolder().GetFullName()));
+                    ShellContextMenu scm = new ShellContextMenu(new ShellItem(((DirectoryNodeBase)ntFindFile).GetFolder().GetFullName()));
                     try
                     {
                         scm.ShowContextMenu(this, this.cmsLocation);
@@ -110,7 +110,7 @@ namespace TreeBrowser
 
             string text = Folder.Name;
             if (text.Contains("\\u"))
-                text = "[U]" + aoCMfpjFRwZfVHH7RSF.TextConverter.DecodingUTF8String(text);
+                text = "[U]" + Documents.TextConverter.AsciiToUnicode(text);
             text = text + " ";
             TabPage tabPage = new TabPage(text);
             tabPage.ToolTipText = Folder.BuildDescription();
@@ -123,22 +123,21 @@ namespace TreeBrowser
 
         private void OpenFile(Documents.DocumentFile fi, SearchModel.TextRange fnFile)
         {
-            if (null != fi && fi.FindFile() == MWaJSF7Vsj2O3eePyMq.EntryCategory.File)
+            if (null != fi && fi.GetCategory() == Documents.EntryCategory.File)
             {
-                if (w8FAfZ7gMweDDXBUvt9.FileFilterHelper.IsBrowserFile(fi.GetExtension()))
+                if (Documents.FileFilterHelper.IsExternalFileType(fi.GetExtension()))
                 {
                     JavaVersionReader.BrowserLauncher.Open(fi.GetFullPath());
                     return;
                 }
-                else if (WorkspacePanel.EditorPane.editorTabs.SearchFile(fi))
+                else if (WorkspacePanel.EditorPane.editorTabs.SelectIfOpen(fi))
                 {
-                    WorkspacePanel.EditorPane.editorTabs.GotoBookMark(fi);
                 }
                 else
                 {
                     WorkspacePanel.EditorPane.editorTabs.OpenDocument(fi, AppEnvironment.AppEnvironment.ToolOptions.DetectFileEncoding(fi));
                 }
-                (WorkspacePanel.EditorPane.editorTabs.FindDocument(fi) as VSa9pw7cpgQvEaIr6QB.EditorTextBox).SelectText(fnFile.GetStart(), fnFile.GetLength());
+                (WorkspacePanel.EditorPane.editorTabs.FindDocument(fi) as Editors.EditorTextBox).SelectText(fnFile.GetStart(), fnFile.GetLength());
             }
         }
     }

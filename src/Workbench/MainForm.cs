@@ -24,8 +24,10 @@ namespace Workbench
     using AboutDialogs;
     using LanguageFiles;
     using NetUtilities;
+    using ApkIde.Updates;
     using Net.Raldevan.ApkIDE.Properties;
     using SkinSharp;
+    using Trees;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -164,12 +166,12 @@ namespace Workbench
             AppEnvironment.Initialize();
             base.Activated += (sender, args) =>
             {
-                AppEnvironment.GetFileMonitor().SetDeferred(false);
+                AppEnvironment.GetFileMonitor().EventsEnabled = false;
                 AppEnvironment.ApplyPendingChanges();
             };
             base.Deactivate += (sender, args) =>
             {
-                AppEnvironment.GetFileMonitor().SetDeferred(true);
+                AppEnvironment.GetFileMonitor().EventsEnabled = true;
             };
             base.FormClosed += (sender, args) =>
             {
@@ -187,7 +189,7 @@ namespace Workbench
             this.skinEngine.AttachEx(this.currentSkinItem.Tag.ToString(), string.Empty);
             this.currentSkinItem.Checked = true;
             AppEnvironment.GetSettings().SkinEnabled = true;
-            AppEnvironment.GetSettings().SetSkinFile(this.currentSkinItem.Tag.ToString());
+            AppEnvironment.GetSettings().SetSkinName(this.currentSkinItem.Tag.ToString());
         }
 
         private void InitSkins()
@@ -206,7 +208,7 @@ namespace Workbench
                     this.skinMenu.DropDownItems.Add(item);
                     try
                     {
-                        if ((!flag1 && AppEnvironment.GetSettings().SkinEnabled) && (str == AppEnvironment.GetSettings().GetSkinFile()))
+                        if ((!flag1 && AppEnvironment.GetSettings().SkinEnabled) && (str == AppEnvironment.GetSettings().GetSkinName()))
                         {
                             item.PerformClick();
                             flag1 = true;
@@ -218,7 +220,7 @@ namespace Workbench
                         continue;
                     }
                 }
-                if (AppEnvironment.GetSettings().GetAeroEnabled())
+                if (AppEnvironment.GetSettings().GetSkinAreo())
                 {
                     this.enableAeroMenuItem.PerformClick();
                 }
@@ -231,8 +233,8 @@ namespace Workbench
         private void EnableAeroMenuItem_Click(object sender, EventArgs e)
         {
             this.enableAeroMenuItem.Checked = !this.enableAeroMenuItem.Checked;
-            AppEnvironment.GetSettings().SetAeroEnabled(this.enableAeroMenuItem.Checked);
-            if (AppEnvironment.GetSettings().GetAeroEnabled())
+            AppEnvironment.GetSettings().SetSkinAreo(this.enableAeroMenuItem.Checked);
+            if (AppEnvironment.GetSettings().GetSkinAreo())
             {
                 this.skinEngine.SetAero(50);
             }
@@ -259,8 +261,8 @@ namespace Workbench
             WorkspacePanel.SearchPane.SetSearchCompleted((Action<object>) Delegate.Combine(WorkspacePanel.SearchPane.GetSearchCompleted(), new Action<object>(this.OnSearchCompleted)));
             WorkspacePanel.SearchPane.SetReplaceStarted((Action<object>) Delegate.Combine(WorkspacePanel.SearchPane.GetReplaceStarted(), new Action<object>(delegate (object state)
             {
-                AppEnvironment.GetFileMonitor().SetDeferred(true);
-                AppEnvironment.GetFileMonitor().SetSuspended(true);
+                AppEnvironment.GetFileMonitor().EventsEnabled = true;
+                AppEnvironment.GetFileMonitor().Paused = true;
             })));
             WorkspacePanel.SearchPane.SetReplaceCompleted((Action<object>) Delegate.Combine(WorkspacePanel.SearchPane.GetReplaceCompleted(), new Action<object>(this.OnReplaceCompleted)));
             this.toolbarContainer.TopToolStripPanel.Controls.Clear();
@@ -307,7 +309,7 @@ namespace Workbench
             {
                 MessageBoxHelper.ShowMessage(Localizer.GetString("sTipInstallPathContainsSpaces"));
             }
-            if (!string.IsNullOrEmpty(AppEnvironment.GetJdkPath()) && !ToolValidator.SupportsApkTool(Path.Combine(AppEnvironment.GetJdkPath(), @"bin\java.exe"), AppEnvironment.GetSettings().ApkToolVersion))
+            if (!string.IsNullOrEmpty(AppEnvironment.GetJdkPath()) && !ToolValidator.SupportsApkTool(Path.Combine(AppEnvironment.GetJdkPath(), "bin", "java"), AppEnvironment.GetSettings().ApkToolVersion))
             {
                 MessageBoxHelper.ShowMessage(Localizer.GetString("sTipApktoolV2NeedJDK7"));
             }
@@ -362,7 +364,7 @@ namespace Workbench
                 item.Tag = info.Name;
                 item.Click += new EventHandler(this.LanguageMenuItem_Click);
                 this.languagesMenuItem.DropDownItems.Add(item);
-                if (AppEnvironment.GetSettings().GetLanguageFile() == info.Name)
+                if (AppEnvironment.GetSettings().GetLanguage() == info.Name)
                 {
                     this.currentLanguageItem = item;
                 }
@@ -495,7 +497,7 @@ namespace Workbench
                 worker.KeyAlias = AppEnvironment.GetSettings().GetKeyAlias();
                 worker.KeyPassword = AppEnvironment.GetSettings().GetKeyPassword();
             }
-            worker.Start();
+            worker.DoRun();
         }
 
         private void OpenApk(string info)
@@ -503,7 +505,7 @@ namespace Workbench
             ApkInfo apkInfo = new ApkInfo(info);
             try
             {
-                ApkParser.Parse(apkInfo);
+                ApkBadgingParser.ParseApkInfo(apkInfo);
                 if (string.IsNullOrEmpty(apkInfo.GetPackageName()))
                 {
                     MessageBoxHelper.ShowMessage(Localizer.GetString("sTipErrorInfo") + Localizer.GetString("sNotApkFile"));
@@ -516,7 +518,7 @@ namespace Workbench
                 return;
             }
             Logger.Clear();
-            AppEnvironment.GetFileMonitor().Clear();
+            AppEnvironment.GetFileMonitor().StopAll();
             AppEnvironment.ToolOptions = new ApkProject(apkInfo);
             this.projectPane.LoadProject(AppEnvironment.ToolOptions);
             if (AppEnvironment.ToolOptions.WorkDirExists())
@@ -526,7 +528,7 @@ namespace Workbench
                 if (MessageBoxHelper.ShowMessageWithButtonsAndIcon(this, msg, Localizer.GetString("sTipWorkdirExists"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     this.projectPane.ShowProjectInfo();
-                    this.projectPane.RefreshTree();
+                    this.projectPane.ReloadTree();
                     this.compileButton.Enabled = true;
                     WorkspacePanel.SearchPane.SetReplaceEnabled(true);
                     this.installApkButton.Enabled = this.getCompiledApkButton.Enabled = File.Exists(AppEnvironment.ToolOptions.GetOutputApkPath());
@@ -542,14 +544,14 @@ namespace Workbench
         {
             this.DisableProjectActions();
             this.inOutTabs.SelectedIndex = 0;
-            ApkDecompileWorker worker = new ApkDecompileWorker(this.progressBar, new Action<WorkResult>(this.OnDecompileFinished), AppEnvironment.ToolOptions.GetApkInfo().GetFullPath(), AppEnvironment.ToolOptions.Work, AppEnvironment.ToolOptions.Worksrc, this.GetFrameworkFiles(), AppEnvironment.GetSettings().GetDecompileJava() ? AppEnvironment.ToolOptions.Workjava : null);
-            worker.Start();
+            ApkDecompileWorker worker = new ApkDecompileWorker(this.progressBar, new Action<WorkResult>(this.OnDecompileFinished), AppEnvironment.ToolOptions.GetApkInfo().GetFullPath(), AppEnvironment.ToolOptions.Work, AppEnvironment.ToolOptions.Worksrc, this.GetFrameworkFiles(), AppEnvironment.GetSettings().GetUseJad() ? AppEnvironment.ToolOptions.Workjava : null);
+            worker.DoRun();
         }
 
         private void WatchWorkFiles()
         {
-            AppEnvironment.GetFileMonitor().Watch(AppEnvironment.ToolOptions.Work, "*.smali", true, false);
-            AppEnvironment.GetFileMonitor().Watch(AppEnvironment.ToolOptions.Work, "*.xml", true, false);
+            AppEnvironment.GetFileMonitor().AddWatcher(AppEnvironment.ToolOptions.Work, "*.smali", true, false);
+            AppEnvironment.GetFileMonitor().AddWatcher(AppEnvironment.ToolOptions.Work, "*.xml", true, false);
         }
 
         private List<string> GetFrameworkFiles()
@@ -632,7 +634,7 @@ namespace Workbench
             }
             else if (sender == this.ddmsMenuItem)
             {
-                BrowserLauncher.Open(Path.Combine(AppEnvironment.GetSdkPath(), "tools\\ddms.bat"));
+                BrowserLauncher.Open(Path.Combine(AppEnvironment.GetSdkPath(), "tools", "ddms.bat"));
             }
         }
 
@@ -644,11 +646,11 @@ namespace Workbench
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.adTimer.Enabled = false;
-            AppEnvironment.GetSettings().GetSearchHistory().Clear();
-            AppEnvironment.GetSettings().GetSearchHistory().AddRange(WorkspacePanel.SearchPane.GetSearchHistory());
-            AppEnvironment.GetSettings().GetReplaceHistory().Clear();
-            AppEnvironment.GetSettings().GetReplaceHistory().AddRange(WorkspacePanel.SearchPane.GetReplaceHistory());
-            AppEnvironment.GetSettings().Save();
+            AppEnvironment.GetSettings().GetSearchLog().Clear();
+            AppEnvironment.GetSettings().GetSearchLog().AddRange(WorkspacePanel.SearchPane.GetSearchHistory());
+            AppEnvironment.GetSettings().GetReplaceLog().Clear();
+            AppEnvironment.GetSettings().GetReplaceLog().AddRange(WorkspacePanel.SearchPane.GetReplaceHistory());
+            AppEnvironment.GetSettings().SaveSettings();
         }
 
         private static string SafePackageName(string packageName)
@@ -743,7 +745,7 @@ namespace Workbench
             QrCodeBuilderForm builder = new QrCodeBuilderForm();
             if ((AppEnvironment.ToolOptions != null) && !string.IsNullOrEmpty(AppEnvironment.ToolOptions.GetApkInfo().GetAppLabel()))
             {
-                builder.SetImagePathIfExists(AppEnvironment.ToolOptions.Work + @"\" + AppEnvironment.ToolOptions.GetApkInfo().GetAppLabel().Replace("/", @"\"));
+                builder.SetImagePathIfExists(Path.Combine(AppEnvironment.ToolOptions.Work, AppEnvironment.ToolOptions.GetApkInfo().GetAppLabel()));
             }
             builder.ImageIconLabelText = Localizer.GetString("sTipAppIconInfo");
             builder.MessageLabelText = Localizer.GetString("sTipAppDownlinkInfo");
@@ -852,7 +854,7 @@ namespace Workbench
         private void Start_Click(object sender, EventArgs e)
         {
             this.WriteStartPage(false);
-            DocumentFile mfile = new DocumentFile(@"Appres\Start.java");
+            DocumentFile mfile = new DocumentFile(Path.Combine("Appres", "Start.java"));
             if (!WorkspacePanel.EditorPane.editorTabs.SelectIfOpen(mfile))
             {
                 WorkspacePanel.EditorPane.editorTabs.OpenDocument(mfile, null);
@@ -861,7 +863,7 @@ namespace Workbench
 
         private void WriteStartPage(bool force = false)
         {
-            string file = @"Appres\Start.java";
+            string file = Path.Combine("Appres", "Start.java");
             if (force || !File.Exists(file))
             {
                 if (CultureInfo.CurrentUICulture.LCID == 0x804)
@@ -946,7 +948,7 @@ namespace Workbench
 
         private void OpenProjectsDirectory_Click(object sender, EventArgs e)
         {
-            BrowserLauncher.OpenFolder("Work");
+            BrowserLauncher.Open("Work");
         }
 
         private string GetPendingApkPath()
@@ -1725,8 +1727,8 @@ namespace Workbench
 
         private void OnReplaceCompleted(object state)
         {
-            AppEnvironment.GetFileMonitor().SetSuspended(false);
-            AppEnvironment.GetFileMonitor().SetDeferred(!base.Focused);
+            AppEnvironment.GetFileMonitor().Paused = false;
+            AppEnvironment.GetFileMonitor().EventsEnabled = !base.Focused;
             AppEnvironment.ApplyPendingChanges();
         }
 
@@ -1768,13 +1770,13 @@ namespace Workbench
 
         private void CheckUpdates()
         {
-            UpdateChecker.LoadAds(this.adItems);
+            UpdateService.LoadAds(this.adItems);
             if (this.adItems.Count == 0)
             {
                 this.adItems.Add(new LanguageInfo(Localizer.GetString("sTipHomeSite"), Resources.urlHomeSite));
             }
             string str = string.Empty;
-            if (UpdateChecker.CheckForUpdate(ref str))
+            if (UpdateService.CheckForUpdate(ref str))
             {
                 this.adItems.Clear();
                 this.adItems.Insert(0, new LanguageInfo(Localizer.GetString("sTipCanUpdate") + ":" + str, Resources.urlApkIDEDownload));
@@ -1843,7 +1845,7 @@ namespace Workbench
                 this.currentLanguageItem.Checked = false;
             }
             ToolStripMenuItem item = sender as ToolStripMenuItem;
-            AppEnvironment.GetSettings().SetLanguageFile(item.Tag.ToString());
+            AppEnvironment.GetSettings().SetLanguage(item.Tag.ToString());
             Localizer.ApplyLanguage(this, AppEnvironment.GetSettings().GetLanguageFilePath(), true);
             this.currentLanguageItem = item;
             this.currentLanguageItem.Checked = true;
@@ -1851,14 +1853,14 @@ namespace Workbench
 
         private void OnCompileFinished(WorkResult result)
         {
-            this.installApkButton.Enabled = this.getCompiledApkButton.Enabled = result.IsSuccess();
+            this.installApkButton.Enabled = this.getCompiledApkButton.Enabled = result.IsCompletedSuccessfully();
             this.EnableProjectActions();
             this.cancelCompileMenuItem.Enabled = false;
         }
 
         private void OnDecompileFinished(WorkResult result)
         {
-            this.projectPane.RefreshTree();
+            this.projectPane.ReloadTree();
             this.projectPane.ShowProjectInfo();
             this.compileButton.Enabled = true;
             WorkspacePanel.SearchPane.SetReplaceEnabled(true);

@@ -14,6 +14,7 @@ namespace ApkIde.Project
     using PathUtils;
     using Trees;
     using Workspace;
+    using Net = global::Net;
 
     public class ProjectPane : WorkspacePanel
     {
@@ -84,15 +85,15 @@ namespace ApkIde.Project
 
         public void ShowProjectInfo()
         {
-            this.lblApkInfo.Text = this.project.GetManifest().GetDisplayInfo();
+            this.lblApkInfo.Text = this.project.GetApkInfo().GetSummary();
             string path = null;
-            if (this.project.GetManifest().GetIconPath() != null)
+            if (this.project.GetApkInfo().GetAppLabel() != null)
             {
-                path = this.project.Work + @"\" + this.project.GetManifest().GetIconPath().Replace("/", @"\");
+                path = Path.Combine(this.project.Work, this.project.GetApkInfo().GetAppLabel());
             }
             else
             {
-                path = AppEnvironment.AppEnvironment.GetDefaultIconPath();
+                path = AppEnvironment.AppEnvironment.GetNoIconPath();
             }
             if (this.project.HasResources() && File.Exists(path))
             {
@@ -142,15 +143,14 @@ namespace ApkIde.Project
             {
                 if (FileFilterHelper.IsExternalFileType(document.GetExtension()))
                 {
-                    BrowserLauncher.OpenWithShell(document.GetFullPath());
+                    BrowserLauncher.Open(document.GetFullPath());
                 }
-                else if (WorkspacePanel.EditorPane.Instance.IsDocumentOpen(document))
+                else if (WorkspacePanel.EditorPane.editorTabs.SelectIfOpen(document))
                 {
-                    WorkspacePanel.EditorPane.Instance.ActivateDocument(document);
                 }
                 else
                 {
-                    WorkspacePanel.EditorPane.Instance.OpenDocument(this.GetSelectedNode().GetDocument(), AppEnvironment.AppEnvironment.ToolOptions.GetEditorMode(document));
+                    WorkspacePanel.EditorPane.editorTabs.OpenDocument(document, AppEnvironment.AppEnvironment.ToolOptions.DetectFileEncoding(document));
                 }
             }
         }
@@ -168,7 +168,7 @@ namespace ApkIde.Project
                         return;
 
                     case EntryCategory.Folder:
-                        BrowserLauncher.OpenFolder(document.GetFullPath());
+                        BrowserLauncher.Open(document.GetFullPath());
                         return;
                 }
             }
@@ -207,7 +207,7 @@ namespace ApkIde.Project
                 string path = Path.Combine(this.project.Work, item.Tag.ToString());
                 if (File.Exists(path))
                 {
-                    path = this.project.GetManifest().GetRootPath() + path.Replace(this.project.Work, string.Empty);
+                    path = this.project.Work + path.Replace(this.project.Work, string.Empty);
                     FileNode node = this.categoryTree.FindNode(new WindowsPath(path));
                     if (node != null)
                     {
@@ -297,11 +297,11 @@ namespace ApkIde.Project
 
         private void ApkInfo_Click(object sender, EventArgs e)
         {
-            if ((AppEnvironment.AppEnvironment.ToolOptions != null) && (AppEnvironment.AppEnvironment.ToolOptions.GetManifest() != null))
+            if ((AppEnvironment.AppEnvironment.ToolOptions != null) && (AppEnvironment.AppEnvironment.ToolOptions.GetApkInfo() != null))
             {
                 ImageInfoDialog dialog = new ImageInfoDialog {
                     ImagePath = this.picApkIcon.ImageLocation,
-                    PackageName = AppEnvironment.AppEnvironment.ToolOptions.GetManifest().GetPackageName()
+                    PackageName = AppEnvironment.AppEnvironment.ToolOptions.GetApkInfo().GetPackageName()
                 };
                 dialog.ShowDialog(this);
             }
@@ -353,7 +353,7 @@ namespace ApkIde.Project
                 if ((document != null) && (document.GetCategory() == EntryCategory.File))
                 {
                     RenameDialog dialog = new RenameDialog {
-                        PromptLabel = { Text = Localizer.GetString("sTipEnterNewFileName") }
+                        promptLabel = { Text = Localizer.GetString("sTipEnterNewFileName") }
                     };
                     string fileName = document.GetFullPath();
                     string name = new FileInfo(fileName).Name;
@@ -361,7 +361,7 @@ namespace ApkIde.Project
                     if (dialog.ShowDialog(this) == DialogResult.OK)
                     {
                         name = dialog.Msg;
-                        if (name.IndexOfAny(Path.GetInvalidFileNameChars()) != -1)
+                        if (name.IndexOfAny(RenameDialog.InvalidFileNameChars) != -1)
                         {
                             MessageBoxHelper.ShowMessage(Localizer.GetString("sTipInvalidFileName"));
                         }
@@ -441,7 +441,7 @@ namespace ApkIde.Project
             this.scProject2.Panel1.SuspendLayout();
             this.scProject2.Panel2.SuspendLayout();
             this.scProject2.SuspendLayout();
-            this.picApkIcon.BeginInit();
+            ((ISupportInitialize) this.picApkIcon).BeginInit();
             this.cmsOpNode.SuspendLayout();
             this.toolStrip3.SuspendLayout();
             base.SuspendLayout();
@@ -631,43 +631,43 @@ namespace ApkIde.Project
             this.publicxmlToolStripMenuItem.Image = Net.Raldevan.ApkIDE.Properties.Resources.XmlFile;
             this.publicxmlToolStripMenuItem.Name = "publicxmlToolStripMenuItem";
             this.publicxmlToolStripMenuItem.Size = new Size(0xc4, 0x16);
-            this.publicxmlToolStripMenuItem.Tag = @"res\values\public.xml";
+            this.publicxmlToolStripMenuItem.Tag = @"res/values/public.xml";
             this.publicxmlToolStripMenuItem.Text = "public.xml";
             this.publicxmlToolStripMenuItem.Click += new EventHandler(this.QuickOpenItem_Click);
             this.stringsxmlToolStripMenuItem.Image = Net.Raldevan.ApkIDE.Properties.Resources.XmlFile;
             this.stringsxmlToolStripMenuItem.Name = "stringsxmlToolStripMenuItem";
             this.stringsxmlToolStripMenuItem.Size = new Size(0xc4, 0x16);
-            this.stringsxmlToolStripMenuItem.Tag = @"res\values\strings.xml";
+            this.stringsxmlToolStripMenuItem.Tag = @"res/values/strings.xml";
             this.stringsxmlToolStripMenuItem.Text = "strings.xml";
             this.stringsxmlToolStripMenuItem.Click += new EventHandler(this.QuickOpenItem_Click);
             this.dimensxmlToolStripMenuItem.Image = (Image) manager.GetObject("dimensxmlToolStripMenuItem.Image");
             this.dimensxmlToolStripMenuItem.Name = "dimensxmlToolStripMenuItem";
             this.dimensxmlToolStripMenuItem.Size = new Size(0xc4, 0x16);
-            this.dimensxmlToolStripMenuItem.Tag = @"res\values\dimens.xml";
+            this.dimensxmlToolStripMenuItem.Tag = @"res/values/dimens.xml";
             this.dimensxmlToolStripMenuItem.Text = "dimens.xml";
             this.dimensxmlToolStripMenuItem.Click += new EventHandler(this.QuickOpenItem_Click);
             this.arraysxmlToolStripMenuItem.Image = Net.Raldevan.ApkIDE.Properties.Resources.XmlFile;
             this.arraysxmlToolStripMenuItem.Name = "arraysxmlToolStripMenuItem";
             this.arraysxmlToolStripMenuItem.Size = new Size(0xc4, 0x16);
-            this.arraysxmlToolStripMenuItem.Tag = @"res\values\arrays.xml";
+            this.arraysxmlToolStripMenuItem.Tag = @"res/values/arrays.xml";
             this.arraysxmlToolStripMenuItem.Text = "arrays.xml";
             this.arraysxmlToolStripMenuItem.Click += new EventHandler(this.QuickOpenItem_Click);
             this.stylesxmlToolStripMenuItem.Image = (Image) manager.GetObject("stylesxmlToolStripMenuItem.Image");
             this.stylesxmlToolStripMenuItem.Name = "stylesxmlToolStripMenuItem";
             this.stylesxmlToolStripMenuItem.Size = new Size(0xc4, 0x16);
-            this.stylesxmlToolStripMenuItem.Tag = @"res\values\styles.xml";
+            this.stylesxmlToolStripMenuItem.Tag = @"res/values/styles.xml";
             this.stylesxmlToolStripMenuItem.Text = "styles.xml";
             this.stylesxmlToolStripMenuItem.Click += new EventHandler(this.QuickOpenItem_Click);
             this.colorsxmlToolStripMenuItem.Image = Net.Raldevan.ApkIDE.Properties.Resources.XmlFile;
             this.colorsxmlToolStripMenuItem.Name = "colorsxmlToolStripMenuItem";
             this.colorsxmlToolStripMenuItem.Size = new Size(0xc4, 0x16);
-            this.colorsxmlToolStripMenuItem.Tag = @"res\values\colors.xml";
+            this.colorsxmlToolStripMenuItem.Tag = @"res/values/colors.xml";
             this.colorsxmlToolStripMenuItem.Text = "colors.xml";
             this.colorsxmlToolStripMenuItem.Click += new EventHandler(this.QuickOpenItem_Click);
             this.attrsxmlToolStripMenuItem.Image = (Image) manager.GetObject("attrsxmlToolStripMenuItem.Image");
             this.attrsxmlToolStripMenuItem.Name = "attrsxmlToolStripMenuItem";
             this.attrsxmlToolStripMenuItem.Size = new Size(0xc4, 0x16);
-            this.attrsxmlToolStripMenuItem.Tag = @"res\values\attrs.xml";
+            this.attrsxmlToolStripMenuItem.Tag = @"res/values/attrs.xml";
             this.attrsxmlToolStripMenuItem.Text = "attrs.xml";
             this.attrsxmlToolStripMenuItem.Click += new EventHandler(this.QuickOpenItem_Click);
             this.fivFileInfo.Dock = DockStyle.Fill;
@@ -709,7 +709,7 @@ namespace ApkIde.Project
             this.scProject2.Panel2.ResumeLayout(false);
             this.scProject2.Panel2.PerformLayout();
             this.scProject2.ResumeLayout(false);
-            this.picApkIcon.EndInit();
+            ((ISupportInitialize) this.picApkIcon).EndInit();
             this.cmsOpNode.ResumeLayout(false);
             this.toolStrip3.ResumeLayout(false);
             this.toolStrip3.PerformLayout();

@@ -1,0 +1,9 @@
+namespace Documents
+{
+    public enum EntryCategory
+    {
+        None,
+        File,
+        Folder
+    }
+}

@@ -1,0 +1,36 @@
+namespace Documents
+{
+    public enum FileKind
+    {
+        None,
+        apk,
+        bmp,
+        png,
+        jpg,
+        jpe,
+        jpeg,
+        mp3,
+        wav,
+        ogg,
+        LANG_BATFILE,
+        LANG_BOO,
+        LANG_C_SHARP,
+        LANG_CSS,
+        LANG_HTML,
+        LANG_INI,
+        LANG_JAVA,
+        LANG_JAVASCRIPT,
+        LANG_LUA,
+        LANG_NFO,
+        LANG_NULL,
+        LANG_PASCAL,
+        LANG_PHP,
+        LANG_PYTHON,
+        LANG_SMALI,
+        LANG_SQL,
+        LANG_VB,
+        LANG_VBSCRIPT,
+        LANG_VHDL,
+        LANG_XML
+    }
+}

@@ -1,0 +1,13 @@
+using System.IO;
+using System.Text;
+
+namespace JavaVersionReader
+{
+    public class FileTextReader
+    {
+        public static string ReadAllText(string path, Encoding encoding)
+        {
+            return File.ReadAllText(path, encoding);
+        }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Commands;
+using ConsoleControl;
+using NetUtilities;
+using QrCodeBuilder;
+using ThoughtWorks.QRCode.Codec;
+using Xunit;
+using Env = AppEnvironment.AppEnvironment;
+
+public class ConsoleQrTests
+{
+    [Fact]
+    public void CommandPaneConsoleRunsACommandThroughCmd()
+    {
+        string stubsBin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "bin"));
+        Environment.SetEnvironmentVariable("PATH", stubsBin + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+        string folder = Path.Combine(Path.GetTempPath(), "apkide-console-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        Directory.SetCurrentDirectory(folder);
+        Env.Initialize();
+        Env.GetSettings().SetJavaSdk("/usr/lib/jvm/default-java");
+
+        Form form = new Form();
+        CommandPane pane = new CommandPane { Dock = DockStyle.Fill };
+        form.Controls.Add(pane);
+        form.Show();
+        TerminalControl console = pane.Controls.OfType<TerminalControl>().Single();
+        RichTextBox text = console.Controls.OfType<RichTextBox>().Single();
+        Assert.True(console.IsProcessRunning);
+
+        console.Execute("echo $((6 * 7)) $PATH", Color.White, true);
+        for (int i = 0; i < 500 && !text.Text.Contains("42 "); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        Assert.Contains("set path=/usr/lib/jvm/default-java/bin", text.Text);
+        Assert.Contains("42 .:/usr/lib/jvm/default-java/bin:", text.Text);
+
+        console.Execute("exit", Color.White, false);
+        for (int i = 0; i < 500 && console.IsProcessRunning; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        Assert.False(console.IsProcessRunning);
+        form.Close();
+    }
+
+    [Fact]
+    public void QrCodeBuilderEncodesTextItDecodesBack()
+    {
+        string message = "http://example.com/app.apk?v=1.2 应用";
+        Image image = QrCodeBuilderForm.EncodeQrCode(message, 6, 0, QRCodeEncoder.ERROR_CORRECTION.L);
+        Assert.Equal(message, QrCodeBuilderForm.DecodeQrCode(image));
+    }
+
+    [Theory]
+    [InlineData("127.0.0.1", true)]
+    [InlineData("192.168.1.255", true)]
+    [InlineData("0.0.0.0", true)]
+    [InlineData("999.1.1.1", false)]
+    [InlineData("256.1.1.1", false)]
+    [InlineData("1.2.3", false)]
+    [InlineData("1.2.3.4.5", false)]
+    [InlineData("1.2.3.", false)]
+    [InlineData("a.b.c.d", false)]
+    [InlineData("1.2.3.4:5555", false)]
+    [InlineData("", false)]
+    public void DeviceAddressMustBeIpv4(string address, bool valid)
+    {
+        Assert.Equal(valid, IpAddressValidator.IsValid(address));
+    }
+
+    [Fact]
+    public void QrEncoderTakesSmallestVersionAndRefusesTextThatDoesNotFit()
+    {
+        QRCodeEncoder encoder = new QRCodeEncoder { QRCodeScale = 2, QRCodeVersion = 0, QRCodeErrorCorrect = QRCodeEncoder.ERROR_CORRECTION.L };
+        Assert.Equal(21 * 2 + 1, encoder.Encode("Hello", Encoding.UTF8).Width);
+        Assert.ThrowsAny<Exception>(() => encoder.Encode(new string('x', 3000), Encoding.UTF8));
+        encoder.QRCodeVersion = 1;
+        Assert.ThrowsAny<Exception>(() => encoder.Encode(new string('x', 40), Encoding.UTF8));
+        encoder.QRCodeVersion = 3;
+        Assert.Equal(29 * 2 + 1, encoder.Encode("Hello", Encoding.UTF8).Width);
+    }
+}
