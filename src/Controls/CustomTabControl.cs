@@ -15,10 +15,7 @@ namespace Controls
             if (index >= 0)
             {
                 TabPage page = this.TabPages[index];
-                if (page.ContainsFocus)
-                {
-                    this.Focus();
-                }
+                this.Select();
                 this.TabPages.RemoveAt(index);
                 page.Dispose();
             }

@@ -80,6 +80,7 @@ namespace FileInfoViews {
 
 			// Update audio controls.
 			pnlPlayAudio.Visible = isAudio;
+			pnlPlayAudio.Left = ClientSize.Width - pnlPlayAudio.Width - pnlPlayAudio.Margin.Right; // Mono does not move hidden anchored controls.
 			if (audioPlayer != null && audioPlayer.IsPlaying()) {
 				audioPlayer.Stop(); // Stop previous playback.
 			}

@@ -161,6 +161,7 @@ namespace Workbench
         {
             this.splashForm = new SplashForm();
             this.splashForm.Show();
+            this.splashForm.Refresh();
             this.InitializeComponent();
             this.WriteStartPage(true);
             AppEnvironment.Initialize();
