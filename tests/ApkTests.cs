@@ -26,10 +26,12 @@ public class ApkTests
         string source = Path.Combine(folder, "hello-src");
         Directory.CreateDirectory(Path.Combine(source, "smali", "com", "example", "hello"));
         Directory.CreateDirectory(Path.Combine(source, "res", "values"));
+        Directory.CreateDirectory(Path.Combine(source, "res", "drawable"));
+        new System.Drawing.Bitmap(48, 48).Save(Path.Combine(source, "res", "drawable", "icon.png"), System.Drawing.Imaging.ImageFormat.Png);
         File.WriteAllText(Path.Combine(source, "AndroidManifest.xml"),
             "<manifest xmlns:android=\"http://schemas.android.com/apk/res/android\" package=\"com.example.hello\" android:versionCode=\"3\" android:versionName=\"1.2\">" +
             "<uses-permission android:name=\"android.permission.INTERNET\"/>" +
-            "<application android:label=\"@string/app_name\"/></manifest>");
+            "<application android:label=\"@string/app_name\" android:icon=\"@drawable/icon\"/></manifest>");
         File.WriteAllText(Path.Combine(source, "res", "values", "strings.xml"), "<resources><string name=\"app_name\">Hello</string></resources>");
         File.WriteAllText(Path.Combine(source, "smali", "com", "example", "hello", "MainActivity.smali"),
             ".class public Lcom/example/hello/MainActivity;\n.super Landroid/app/Activity;\n\n.method public constructor <init>()V\n    .locals 0\n" +
@@ -68,7 +70,11 @@ public class ApkTests
         ManualResetEvent done = new ManualResetEvent(false);
         new ApkDecompileWorker(new ToolStripProgressBar(), r => { result = r; done.Set(); }, info.GetFullPath(), Env.ToolOptions.Work,
             Env.ToolOptions.Worksrc, new System.Collections.Generic.List<string>(), Env.ToolOptions.Workjava).DoRun();
-        Assert.True(done.WaitOne(TimeSpan.FromMinutes(3)));
+        for (int i = 0; i < 3600 && !done.WaitOne(0); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(50);
+        }
 
         Assert.True(result.IsCompletedSuccessfully());
         Assert.Equal(Path.Combine(folder, "Work", "hello"), Env.ToolOptions.Work);
@@ -115,7 +121,7 @@ public class ApkTests
         Assert.Equal("3", info.GetVersionCode());
         Assert.Equal("21", info.GetTargetSdkVersion());
         Assert.Equal("Hello", info.Name);
-        Assert.Null(info.GetAppLabel());
+        Assert.Equal("res/drawable/icon.png", info.GetAppLabel());
     }
 
     [Fact]

@@ -91,6 +91,9 @@ public class ProjectPaneTests
         Assert.Null(tree.FindNode(new WindowsPath(Path.Combine(folder, "res", "values", "colors.xml"))));
         Assert.Null(tree.FindNode(new WindowsPath(folder + "-other/res")));
         Assert.Null(tree.FindNode(new WindowsPath(Path.Combine(Path.GetTempPath(), "res", "values"))));
+
+        tree.LoadDirectory(folder + "-not-decoded-yet", 0);
+        Assert.Empty(tree.Nodes.Cast<TreeNode>().Single().Nodes);
     }
 
     [Fact]

@@ -18,7 +18,6 @@ public class SearchTests
     private const string Smali = ".class public Lcom/example/hello/MainActivity;\n.method public onCreate()V\n    const-string v0, \"Hello World\"\n    const-string v1, \"helloWorld\"\n.end method\n";
     private const string Strings = "<resources>\n    <string name=\"app_name\">Hello</string>\n</resources>\n";
 
-    // Work/hello/{AndroidManifest.xml, smali/com/example/hello/MainActivity.smali, res/values/strings.xml}
     private static string MakeProject()
     {
         string root = Path.Combine(Path.GetTempPath(), "apkide-search-" + Guid.NewGuid().ToString("N"));
@@ -60,7 +59,7 @@ public class SearchTests
     public void SearchAllShowsTheMatchedFilesAndRangesInANewResultsTab()
     {
         string work = MakeProject();
-        SearchPane pane = WorkspacePanel.SearchPane = MakePane(work);
+        SearchPane pane = MakePane(work);
         work = Env.ToolOptions.Work;
         bool completed = false;
         pane.SetSearchCompleted(o => completed = true);
@@ -86,7 +85,7 @@ public class SearchTests
     public void ReplaceAllWithARegexGroupRewritesTheMatchedFilesOnly()
     {
         string work = MakeProject();
-        SearchPane pane = WorkspacePanel.SearchPane = MakePane(work);
+        SearchPane pane = MakePane(work);
         work = Env.ToolOptions.Work;
         bool completed = false;
         pane.SetReplaceCompleted(o => completed = true);
@@ -97,6 +96,7 @@ public class SearchTests
         string smali = Path.Combine(work, "smali", "com", "example", "hello", "MainActivity.smali");
         Assert.Equal(Smali.Replace("\"Hello World\"", "\"Bye World\""), File.ReadAllText(smali));
         Assert.Equal(Strings, File.ReadAllText(Path.Combine(work, "res", "values", "strings.xml")));
+        Assert.Contains(smali, Env.GetFileMonitor().ChangedPaths);
     }
 
     [Theory]
@@ -108,6 +108,7 @@ public class SearchTests
     [InlineData("v[01],", false, false, true, true, null, 1, 2)]
     [InlineData("v[01],", false, false, false, true, null, 0, 0)]
     [InlineData("h.llo", false, false, false, true, null, 0, 0)]
+    [InlineData("(abc", false, false, true, true, null, 0, 0)]
     [InlineData("hello", false, false, false, false, null, 1, 1)]
     [InlineData("hello", false, false, false, true, ".xml", 2, 2)]
     [InlineData("hello", false, false, false, true, ".SMALI|.txt", 1, 3)]

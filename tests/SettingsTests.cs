@@ -113,7 +113,7 @@ public class SettingsTests
             test.PerformClick();
 
             Assert.Equal("&Projekt", form.MainMenuStrip.Items["meuProject"].Text);
-            Assert.Equal("Kompilieren", form.Controls.Find("tbrMain", true).OfType<ToolStrip>().Single().Items["tbtnCompile"].ToolTipText);
+            Assert.Equal("Kompilieren", form.Controls.Find("tbrMain", true).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Name == "tbtnCompile").ToolTipText);
             Assert.Equal("Fehler", Localizer.GetString("sTipError"));
             form.Close();
             Application.DoEvents();

@@ -35,12 +35,13 @@ public class StartupTests
         Assert.Equal("/usr/lib/jvm/default-java", Env.GetJdkPath());
         Assert.NotNull(Logger.OutputBox);
         Assert.True(File.Exists(Path.Combine(folder, "Appres", "Start.java")));
-        Assert.True(File.Exists(Path.Combine(folder, Env.GetNoIconPath())));
+        Assert.True(File.Exists(Path.Combine(folder, "Appres", "NoIcon.png")));
         Assert.Equal(1, Workspace.WorkspacePanel.EditorPane.editorTabs.GetCtrls().Count);
 
+        Env.GetSettings().LastDeviceWifiIP = "10.0.0.7";
         form.Close();
         Application.DoEvents();
-        Assert.Contains("default-java", File.ReadAllText(Path.Combine(folder, "IDEConfig.xml")));
+        Assert.Contains("10.0.0.7", File.ReadAllText(Path.Combine(folder, "IDEConfig.xml")));
     }
 
     private class EchoWorker : ProgressWorkerBase

@@ -94,7 +94,7 @@ namespace AppEnvironment
 
         public static string GetNoIconPath()
         {
-            return Path.Combine("Appres", "NoIcon.png");
+            return Path.GetFullPath(Path.Combine("Appres", "NoIcon.png"));
         }
     }
 }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using BackgroundTasks;
 using Documents;
 using SearchModel;
 
@@ -20,6 +21,7 @@ namespace FileSearch
         private bool includeSubFolders;
         private List<string> fileExtensions;
         private SearchSettings result;
+        private Regex regex;
 
         public void SetKeyword(string keyword)
         {
@@ -66,7 +68,12 @@ namespace FileSearch
             return result;
         }
 
-        public Regex BuildRegex()
+        public Regex GetRegex()
+        {
+            return regex;
+        }
+
+        private Regex BuildRegex()
         {
             string pattern = useRegex ? keyword : Regex.Escape(keyword);
             if (wholeWord)
@@ -110,7 +117,17 @@ namespace FileSearch
             result.SetUseRegex(useRegex);
             result.SetFileExtensions(fileExtensions);
 
-            Regex regex = BuildRegex();
+            try
+            {
+                regex = BuildRegex();
+            }
+            catch (ArgumentException ex)
+            {
+                regex = null;
+                if (worker != null)
+                    worker.ReportProgress(0, new ProgressReport(ex.Message, Logger.MessageKind.Error));
+                return;
+            }
             List<string> files = GetFiles();
             for (int i = 0; i < files.Count; i++)
             {

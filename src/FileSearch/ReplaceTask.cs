@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BackgroundTasks;
+using FileWatching;
 using Localization;
 using SearchModel;
 
@@ -34,7 +35,7 @@ namespace FileSearch
         protected override void OnDoWork(DoWorkEventArgs e)
         {
             searcher.Search(this.worker, true);
-            Regex regex = searcher.BuildRegex();
+            Regex regex = searcher.GetRegex();
             ReplaceResult replaceResult = new ReplaceResult();
             foreach (IncludeRule rule in searcher.GetResult().GetIncludeRules())
             {
@@ -50,9 +51,15 @@ namespace FileSearch
         protected override void OnRunWorkerCompleted(RunWorkerCompletedEventArgs e)
         {
             List<string> files = (Result.Value as ReplaceResult).GetReplacedFiles();
+            FileChangeMonitor monitor = AppEnvironment.AppEnvironment.GetFileMonitor();
             foreach (string file in files)
             {
                 Logger.Log2(file, Logger.MessageKind.Info);
+                lock (monitor)
+                {
+                    if (!monitor.ChangedPaths.Contains(file))
+                        monitor.ChangedPaths.Add(file);
+                }
             }
             Logger.Log2(string.Format(Localizer.GetString("sTipSearchResultStatistics"), files.Count), Logger.MessageKind.Status);
         }

@@ -122,6 +122,7 @@ namespace FileTypes
                 ext = "." + ext;
             if (!this.clbTypes.Items.Contains(ext))
                 this.clbTypes.Items.Add(ext, true);
+            this.clbTypes.Invalidate();
             this.tbxNewType.Clear();
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
@@ -20,7 +21,14 @@ namespace JavaVersionReader
 
         public static void Open(string target)
         {
-            Process.Start(target);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + target + "\"");
+            }
+            else
+            {
+                Process.Start(target);
+            }
         }
 
         public static void SelectInExplorer(string path)

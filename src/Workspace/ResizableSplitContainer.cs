@@ -13,6 +13,7 @@ namespace Workspace
 
         private CollapseTarget collapsePanel = CollapseTarget.Panel2;
         private int restoreDistance = -1;
+        private bool collapseOnMouseUp;
 
         public CollapseTarget CollapsePanel
         {
@@ -41,10 +42,17 @@ namespace Workspace
         protected override void OnDoubleClick(System.EventArgs e)
         {
             base.OnDoubleClick(e);
-            if (this.collapsePanel == CollapseTarget.None)
+            this.collapseOnMouseUp = this.collapsePanel != CollapseTarget.None;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (!this.collapseOnMouseUp)
             {
                 return;
             }
+            this.collapseOnMouseUp = false;
             if (this.restoreDistance >= 0)
             {
                 this.SplitterDistance = this.restoreDistance;

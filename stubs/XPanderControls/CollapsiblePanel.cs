@@ -180,7 +180,7 @@ namespace Panels
                     left += size + 4;
                 }
                 Rectangle textRect = new Rectangle(left, 0, Math.Max(0, client.Width - left - 24), this.captionHeight);
-                TextRenderer.DrawText(g, this.Text, this.CaptionFont, textRect, textColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+                TextRenderer.DrawText(g, this.Text, this.CaptionFont, textRect, textColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix);
             }
             Rectangle icon = this.GetExpandIconRectangle();
             if (!icon.IsEmpty)

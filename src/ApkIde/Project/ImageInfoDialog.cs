@@ -7,6 +7,7 @@ namespace ApkIde.Project
     {
         private PictureBox picIcon;
         private TextBox txtPackageName;
+        private Button btnClose;
 
         public ImageInfoDialog()
         {
@@ -29,6 +30,7 @@ namespace ApkIde.Project
         {
             this.picIcon = new PictureBox();
             this.txtPackageName = new TextBox();
+            this.btnClose = new Button();
             base.SuspendLayout();
             this.picIcon.Location = new Point(12, 12);
             this.picIcon.Name = "picIcon";
@@ -40,11 +42,20 @@ namespace ApkIde.Project
             this.txtPackageName.ReadOnly = true;
             this.txtPackageName.Size = new Size(300, 21);
             this.txtPackageName.TabIndex = 0;
+            this.btnClose.DialogResult = DialogResult.Cancel;
+            this.btnClose.Location = new Point(237, 150);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new Size(75, 23);
+            this.btnClose.TabIndex = 1;
+            this.btnClose.Text = "OK";
+            base.AcceptButton = this.btnClose;
+            base.CancelButton = this.btnClose;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(324, 151);
+            base.ClientSize = new Size(324, 185);
             base.Controls.Add(this.picIcon);
             base.Controls.Add(this.txtPackageName);
+            base.Controls.Add(this.btnClose);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             base.MaximizeBox = false;
             base.MinimizeBox = false;
