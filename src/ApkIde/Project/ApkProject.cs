@@ -68,7 +68,7 @@ namespace ApkIde.Project
                 detector.Feed(stream);
             }
             detector.DataEnd();
-            if (detector.Charset == null)
+            if (detector.Charset == null || detector.Charset == "ASCII")
             {
                 return Encoding.UTF8;
             }

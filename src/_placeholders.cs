@@ -1,1 +1,0 @@
-// TEMPORARY: empty declarations so the compiler reaches method bodies. Each owner deletes its line when writing the real class.
