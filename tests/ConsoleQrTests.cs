@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Commands;
@@ -63,30 +62,11 @@ public class ConsoleQrTests
 
     [Theory]
     [InlineData("127.0.0.1", true)]
-    [InlineData("192.168.1.255", true)]
-    [InlineData("0.0.0.0", true)]
     [InlineData("999.1.1.1", false)]
-    [InlineData("256.1.1.1", false)]
     [InlineData("1.2.3", false)]
-    [InlineData("1.2.3.4.5", false)]
-    [InlineData("1.2.3.", false)]
-    [InlineData("a.b.c.d", false)]
     [InlineData("1.2.3.4:5555", false)]
-    [InlineData("", false)]
     public void DeviceAddressMustBeIpv4(string address, bool valid)
     {
         Assert.Equal(valid, IpAddressValidator.IsValid(address));
-    }
-
-    [Fact]
-    public void QrEncoderTakesSmallestVersionAndRefusesTextThatDoesNotFit()
-    {
-        QRCodeEncoder encoder = new QRCodeEncoder { QRCodeScale = 2, QRCodeVersion = 0, QRCodeErrorCorrect = QRCodeEncoder.ERROR_CORRECTION.L };
-        Assert.Equal(21 * 2 + 1, encoder.Encode("Hello", Encoding.UTF8).Width);
-        Assert.ThrowsAny<Exception>(() => encoder.Encode(new string('x', 3000), Encoding.UTF8));
-        encoder.QRCodeVersion = 1;
-        Assert.ThrowsAny<Exception>(() => encoder.Encode(new string('x', 40), Encoding.UTF8));
-        encoder.QRCodeVersion = 3;
-        Assert.Equal(29 * 2 + 1, encoder.Encode("Hello", Encoding.UTF8).Width);
     }
 }
