@@ -36,7 +36,7 @@ public class StartupTests
         Assert.NotNull(Logger.OutputBox);
         Assert.True(File.Exists(Path.Combine(folder, "Appres", "Start.java")));
         Assert.True(File.Exists(Path.Combine(folder, "Appres", "NoIcon.png")));
-        Assert.Equal(1, Workspace.WorkspacePanel.EditorPane.editorTabs.GetCtrls().Count);
+        Assert.Single(Workspace.WorkspacePanel.EditorPane.editorTabs.GetCtrls());
 
         Env.GetSettings().LastDeviceWifiIP = "10.0.0.7";
         form.Close();
