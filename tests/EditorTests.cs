@@ -12,7 +12,7 @@ using Xunit;
 
 public class EditorTests
 {
-    private static T Find<T>(Control parent) where T : Control
+    internal static T Find<T>(Control parent) where T : Control
     {
         foreach (Control control in parent.Controls)
         {

@@ -25,19 +25,6 @@ public class ProjectPaneTests
         return folder;
     }
 
-    private static T Find<T>(Control parent) where T : Control
-    {
-        foreach (Control control in parent.Controls)
-        {
-            T found = control as T ?? Find<T>(control);
-            if (found != null)
-            {
-                return found;
-            }
-        }
-        return null;
-    }
-
     [Fact]
     public void ProjectPaneShowsTheWorkFolderAndTheSelectedFile()
     {
@@ -60,7 +47,7 @@ public class ProjectPaneTests
         form.Controls.Add(pane);
         form.Show();
         pane.LoadProject(project);
-        CategoryTreeView tree = Find<CategoryTreeView>(pane);
+        CategoryTreeView tree = EditorTests.Find<CategoryTreeView>(pane);
 
         TreeNode root = tree.Nodes.Cast<TreeNode>().Single();
         Assert.Equal("hello", root.Text);
@@ -69,7 +56,7 @@ public class ProjectPaneTests
         pane.SetSelectedNode(tree.FindNode(new WindowsPath(Path.Combine(project.Work, "res", "drawable", "icon.png"))));
         Application.DoEvents();
         Assert.Equal("icon.png", pane.GetSelectedNode().Text);
-        Assert.Contains(Find<FileInfoViews.FileInfoPane>(pane).Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()), c => c.Text == "icon.png 3×2");
+        Assert.Contains(EditorTests.Find<FileInfoViews.FileInfoPane>(pane).Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()), c => c.Text == "icon.png 3×2");
 
         File.WriteAllText(Path.Combine(project.Work, "res", "values", "colors.xml"), "x");
         pane.SetSelectedNode(tree.FindNode(new WindowsPath(Path.Combine(project.Work, "res", "values"))));
