@@ -289,7 +289,7 @@ class AppSettings
         ConfigNode section;
 
         section = config.Settings["Options"];
-        SetSearchExts(section["ExtsForSearch"].Value);
+        SetSearchExts(section["ExtsForSearch"].GetValue(".smali|.xml|.html|.htm|.txt"));
         SetSearchExtsSelected(section["SelExtsForSearch"].GetValue(".smali|.xml|.html|.htm|.txt"));
         SetSkinName(section["SkinName"].Value);
         SetSkinAreo(section["SkinAreo"].GetBool(false));

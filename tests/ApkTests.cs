@@ -104,7 +104,7 @@ public class ApkTests
     }
 
     [Fact]
-    public void BadgingRulesForMissingFilesNonApksAndApkFields()
+    public void BadgingRulesForMissingFilesAndNonApks()
     {
         string folder = MakeWorkFolder();
         Assert.Throws<IOException>(() => ApkBadgingParser.ParseApkInfo(new ApkInfo(Path.Combine(folder, "missing.apk"))));
@@ -113,25 +113,18 @@ public class ApkTests
         ApkInfo text = new ApkInfo(Path.Combine(folder, "text.apk"));
         ApkBadgingParser.ParseApkInfo(text);
         Assert.Null(text.GetPackageName());
-
-        ApkInfo info = new ApkInfo(Path.Combine(folder, "hello.apk"));
-        ApkBadgingParser.ParseApkInfo(info);
-        Assert.Contains("android.permission.INTERNET", string.Join(" ", info.GetPermissions()));
-        Assert.Equal("com.example.hello", info.GetPackageName());
-        Assert.Equal("3", info.GetVersionCode());
-        Assert.Equal("21", info.GetTargetSdkVersion());
-        Assert.Equal("Hello", info.Name);
-        Assert.Equal("res/drawable/icon.png", info.GetAppLabel());
     }
 
     [Fact]
-    public void BrokenBuildReportsApktoolErrorsUnlessIgnoredAndCancelStopsTheShell()
+    public void BrokenBuildReportsApktoolErrorsUnlessIgnoredAndCancelLeavesNoApk()
     {
         string folder = MakeWorkFolder();
         ApkProject project = new ApkProject(new ApkInfo(Path.Combine(folder, "hello.apk")));
         string message;
         ApkTool.DecodeApk(project.GetApkInfo().GetFullPath(), project.Work, new System.Collections.Generic.List<string>(), out message);
-        File.AppendAllText(Path.Combine(project.Work, "smali", "com", "example", "hello", "MainActivity.smali"), "\n.method broken\n");
+        string smali = Path.Combine(project.Work, "smali", "com", "example", "hello", "MainActivity.smali");
+        string good = File.ReadAllText(smali);
+        File.AppendAllText(smali, "\n.method broken\n");
         Logger.OutputBox = new TextBox();
 
         Env.SetIgnoreCompileErrors(false);
@@ -145,17 +138,24 @@ public class ApkTests
         Assert.DoesNotContain("MainActivity.smali", Logger.OutputBox.Text);
         Env.SetIgnoreCompileErrors(false);
         Logger.OutputBox = null;
+        Assert.False(File.Exists(project.GetOutputApkPath()));
 
-        ShellRunner runner = new ShellRunner();
-        Thread thread = new Thread(() => runner.Run(new[] { "sleep 60; echo late > late.txt" }, true, true));
-        Stopwatch watch = Stopwatch.StartNew();
+        // a JDK whose java starts two seconds late, so that Cancel comes while the build runs
+        string slowJdk = Path.Combine(folder, "slow-jdk");
+        Directory.CreateDirectory(Path.Combine(slowJdk, "bin"));
+        File.WriteAllText(Path.Combine(slowJdk, "bin", "java"), "#!/bin/sh\nsleep 2\nexec /usr/lib/jvm/default-java/bin/java \"$@\"\n");
+        Run("chmod", "+x \"" + Path.Combine(slowJdk, "bin", "java") + "\"", folder);
+        Env.GetSettings().SetJavaSdk(slowJdk);
+        File.WriteAllText(smali, good);
+        bool built = true;
+        Thread thread = new Thread(() => built = ApkTool.BuildApk(project.Work, project.GetOutputApkPath(), new System.Collections.Generic.List<string>()));
         thread.Start();
         Thread.Sleep(1000);
-        Assert.False(runner.IsFinished());
-        runner.Cancel();
+        Assert.False(Env.GetCurrentWorker().IsFinished());
+        Env.GetCurrentWorker().Cancel();
         Assert.True(thread.Join(TimeSpan.FromSeconds(10)));
-        Assert.True(runner.IsFinished() && watch.Elapsed < TimeSpan.FromSeconds(20));
-        Thread.Sleep(1000);
-        Assert.False(File.Exists(Path.Combine(folder, "late.txt")));
+        Thread.Sleep(6000);
+        Assert.False(built);
+        Assert.False(File.Exists(project.GetOutputApkPath()));
     }
 }

@@ -73,6 +73,13 @@ public class EditorTests
         editor.Redo();
         Assert.Equal(edited, TextOf(editor));
 
+        Clipboard.SetText("<x/>");
+        editor.SelectText(0, 0);
+        editor.Paste();
+        Assert.Equal("<x/>" + edited, TextOf(editor));
+        editor.Undo();
+        Assert.Equal(edited, TextOf(editor));
+
         editor.MFile.SetEncoding(Encoding.Unicode);
         editor.Save();
         byte[] utf16 = File.ReadAllBytes(path);

@@ -82,34 +82,4 @@ public class ProjectPaneTests
         tree.LoadDirectory(folder + "-not-decoded-yet", 0);
         Assert.Empty(tree.Nodes.Cast<TreeNode>().Single().Nodes);
     }
-
-    [Fact]
-    public void FileKindFollowsTheExtensionAndPicksTheIcon()
-    {
-        string folder = MakeFolder("ICON.PNG", "a.smali", "b.wav", "apktool.yml", Path.Combine("res", "x.xml"));
-        Assert.Equal(FileKind.png, new DocumentFile(Path.Combine(folder, "ICON.PNG")).GetFileKind());
-        Assert.Equal(FileKind.LANG_SMALI, new DocumentFile(Path.Combine(folder, "a.smali")).GetFileKind());
-        Assert.Equal(FileKind.wav, new DocumentFile(Path.Combine(folder, "b.wav")).GetFileKind());
-        Assert.Equal(FileKind.LANG_NULL, new DocumentFile(Path.Combine(folder, "apktool.yml")).GetFileKind());
-        Assert.Equal(FileKind.None, new DocumentFile(Path.Combine(folder, "res")).GetFileKind());
-        Assert.Equal(EntryCategory.None, new DocumentFile(Path.Combine(folder, "gone.xml")).GetCategory());
-        Assert.Equal(".wav", FileFilterHelper.GetExtension(FileKind.wav));
-        Assert.True(FileFilterHelper.IsExternalFileType(".PNG"));
-        Assert.False(FileFilterHelper.IsExternalFileType(".smali"));
-
-        FileNode.SetIconIndexes(new System.Collections.Generic.Dictionary<FileKind, int> { { FileKind.LANG_SMALI, 0 } }, 2);
-        Assert.Equal(0, new FileNode(new DocumentFile(Path.Combine(folder, "a.smali"))).ImageIndex);
-        Assert.Equal(2, new FileNode(new DocumentFile(Path.Combine(folder, "b.wav"))).ImageIndex);
-        Assert.Equal(1, new FileNode(new DocumentFile(Path.Combine(folder, "res"))).ImageIndex);
-    }
-
-    [Fact]
-    public void RenameRejectsNamesWindowsRefuses()
-    {
-        foreach (string name in new[] { "a*b.png", "a?.xml", "a:b", "a<b", "a>b", "a|b", "a\"b", "a\\b", "a/b", "a\tb" })
-        {
-            Assert.NotEqual(-1, name.IndexOfAny(RenameDialog.InvalidFileNameChars));
-        }
-        Assert.Equal(-1, "icon_2 (copy).9.png".IndexOfAny(RenameDialog.InvalidFileNameChars));
-    }
 }

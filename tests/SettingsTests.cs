@@ -44,6 +44,7 @@ public class SettingsTests
         MakeJava(jdk, "openjdk version \"17.0.2\"");
         Env.Initialize();
         Assert.Equal(string.Empty, Env.GetSettings().GetKeystorePassword());
+        Assert.Equal(Env.GetSettings().GetSearchExtsSelected(), Env.GetSettings().GetSearchExts());
 
         OptionsDialog dialog = new OptionsDialog();
         dialog.Show();
@@ -89,7 +90,7 @@ public class SettingsTests
     }
 
     [Fact]
-    public void ChoosingAUiLanguageRetitlesTheWindowAndIsKept()
+    public void ChoosingAUiLanguageRelabelsMenusAndToolbarAndIsKept()
     {
         string folder = MakeFolder();
         Env.Initialize();

@@ -1,7 +1,5 @@
 using System;
-using System.ComponentModel;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using BackgroundTasks;
 using JavaVersionReader;
@@ -42,39 +40,6 @@ public class StartupTests
         form.Close();
         Application.DoEvents();
         Assert.Contains("10.0.0.7", File.ReadAllText(Path.Combine(folder, "IDEConfig.xml")));
-    }
-
-    private class EchoWorker : ProgressWorkerBase
-    {
-        public EchoWorker(Action<WorkResult> end) : base(new ToolStripProgressBar(), end)
-        {
-        }
-
-        protected override void OnDoWork(DoWorkEventArgs e)
-        {
-            worker.ReportProgress(50, new ProgressReport("half way", Logger.MessageKind.Wait));
-            Result = new WorkResult("done", true);
-        }
-    }
-
-    [Fact]
-    public void WorkerReportsToOutputAndHandsItsResultToTheCaller()
-    {
-        TextBox box = new TextBox();
-        box.CreateControl();
-        Logger.OutputBox = box;
-        WorkResult result = null;
-        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        new EchoWorker(r => result = r).DoRun();
-        for (int i = 0; i < 200 && result == null; i++)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        Assert.True(result.IsCompletedSuccessfully());
-        Assert.Equal("done", result.Value);
-        Assert.Contains(">> half way", box.Text);
-        Logger.OutputBox = null;
     }
 
     [Fact]

@@ -148,6 +148,10 @@ namespace Editors
                 case Keys.Control | Keys.G:
                     this.ShowGotoLineDialog();
                     return true;
+
+                case Keys.Control | Keys.V:
+                    this.Paste();
+                    return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }
@@ -164,7 +168,7 @@ namespace Editors
 
         public override void Paste()
         {
-            this.textBox.Paste();
+            this.textBox.SelectedText = Clipboard.GetText();
         }
 
         public override void SelectAll()
@@ -234,6 +238,7 @@ namespace Editors
                     this.SelectText(this.textBox.GetFirstCharIndexFromLine((int) line.Value - 1), 0);
                 }
             }
+            this.textBox.Focus();
         }
 
         private string GetJavaSourcePath()

@@ -4,7 +4,7 @@ using System.Threading;
 
 namespace FileWatching
 {
-    public class FileChangeMonitor
+    class FileChangeMonitor
     {
         private List<FileSystemWatcher> watchers;
         private List<string> changedPaths;

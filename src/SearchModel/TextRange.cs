@@ -25,11 +25,6 @@ namespace SearchModel
             return length;
         }
 
-        public int GetLine()
-        {
-            return line;
-        }
-
         public override string ToString()
         {
             return string.Format("({0}) {1}", line, lineText);

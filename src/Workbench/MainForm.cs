@@ -510,12 +510,14 @@ namespace Workbench
                 if (string.IsNullOrEmpty(apkInfo.GetPackageName()))
                 {
                     MessageBoxHelper.ShowMessage(Localizer.GetString("sTipErrorInfo") + Localizer.GetString("sNotApkFile"));
+                    this.projectMenu.Enabled = true;
                     return;
                 }
             }
             catch (Exception exception)
             {
                 MessageBoxHelper.ShowMessage(Localizer.GetString("sTipErrorInfo") + exception.Message);
+                this.projectMenu.Enabled = true;
                 return;
             }
             Logger.Clear();

@@ -38,10 +38,9 @@ namespace ConsoleControl
             }
         }
 
-        // Up, Down and Ctrl+C go to the process as terminal keys instead of moving in the text.
+        // CommandPane turns both off: keys stay in the text and no start or exit lines are written.
         public bool SendKeyboardCommandsToProcess { get; set; }
 
-        // Writes when the process starts and ends.
         public bool ShowDiagnostics { get; set; }
 
         public bool IsProcessRunning
@@ -57,10 +56,6 @@ namespace ConsoleControl
             info.RedirectStandardInput = true;
             info.RedirectStandardOutput = true;
             info.RedirectStandardError = true;
-            if (this.ShowDiagnostics)
-            {
-                this.WriteOutput("Running " + fileName + " " + arguments + Environment.NewLine, Color.Lime);
-            }
             Process started = Process.Start(info);
             this.process = started;
             this.StartReader(started, started.StandardError, Color.Red, false);
@@ -119,14 +114,7 @@ namespace ConsoleControl
                 if (reportExit)
                 {
                     owner.WaitForExit();
-                    this.OnUiThread(owner, delegate
-                    {
-                        if (this.ShowDiagnostics)
-                        {
-                            this.WriteOutput(owner.StartInfo.FileName + " exited." + Environment.NewLine, Color.Lime);
-                        }
-                        this.richTextBox.ReadOnly = true;
-                    });
+                    this.OnUiThread(owner, delegate { this.richTextBox.ReadOnly = true; });
                 }
             });
             thread.IsBackground = true;
@@ -153,17 +141,6 @@ namespace ConsoleControl
 
         private void RichTextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            if (this.SendKeyboardCommandsToProcess && this.IsProcessRunning)
-            {
-                string keys = (e.KeyCode == Keys.Up) ? "\x1b[A" : (e.KeyCode == Keys.Down) ? "\x1b[B" : (e.Control && e.KeyCode == Keys.C) ? "\x03" : null;
-                if (keys != null)
-                {
-                    this.process.StandardInput.Write(keys);
-                    this.process.StandardInput.Flush();
-                    e.SuppressKeyPress = true;
-                    return;
-                }
-            }
             if ((this.richTextBox.SelectionStart <= this.inputStart) && (e.KeyCode == Keys.Back))
             {
                 e.SuppressKeyPress = true;
