@@ -34,6 +34,7 @@ class ApkBadgingParser
 
         System.Text.Encoding encoding = System.Text.Encoding.UTF8;
         string content_aapt_output = FileTextReader.ReadAllText(aapt_output_file_path, encoding);
+        File.Delete(aapt_output_file_path);
         string[] lines_aapt_output = content_aapt_output.Split(NEW_LINE.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
         e.SetPermissions(new List<string>());
         e.SetFeatures(new List<string>());

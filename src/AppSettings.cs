@@ -395,6 +395,7 @@ class AppSettings
         section["KeyPassword"].Value = keyPassword;
 
         section = config.Settings["RecentApks"];
+        section.Clear();
         for (int i = 0; i < GetRecentApks().Count; i++)
         {
             section["RecentApk" + i].Value = GetRecentApks()[i];
@@ -408,17 +409,20 @@ class AppSettings
 
         section = config.Settings["SearchAndReplaceLog"];
         ConfigNode next = section["SearchLog"];
+        next.Clear();
         for (int i = 0; i < GetSearchLog().Count; i++)
         {
             next["Search" + i].Value = GetSearchLog()[i];
         }
         next = section["ReplaceLog"];
+        next.Clear();
         for (int i = 0; i < GetReplaceLog().Count; i++)
 		{
             next["Replace" + i].Value = GetReplaceLog()[i];
         }
 
         section = config.Settings["RegularExpression"];
+        section.Clear();
         for (int i = 0; i < GetRegexRules().Count; i++)
         {
             ConfigNode item = section["Item" + i];

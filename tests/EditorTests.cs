@@ -87,6 +87,10 @@ public class EditorTests
 
         tabs.CloseAll();
         Assert.Null(tabs.GetSelectCtrl());
+        foreach (string item in new[] { "miSelectAll", "miConvertToAscII", "miSendToSearchBox" })
+        {
+            pane.editMenu.DropDownItems[item].PerformClick();
+        }
         tabs.OpenDocument(new DocumentFile(path), null);
         editor = tabs.GetSelectCtrl();
         Assert.Equal("utf-16", editor.MFile.GetEncoding().WebName);

@@ -31,7 +31,7 @@ public class ProjectPaneTests
         string folder = MakeFolder();
         Directory.SetCurrentDirectory(folder);
         ApkProject project = new ApkProject(new ApkInfo(Path.Combine(folder, "hello.apk")));
-        foreach (string file in new[] { "AndroidManifest.xml", "apktool.yml", Path.Combine("res", "values", "strings.xml"), Path.Combine("smali", "com", "example", "MainActivity.smali") })
+        foreach (string file in new[] { "AndroidManifest.xml", "apktool.yml", Path.Combine("res", "values", "strings.xml"), Path.Combine("smali", "com", "example", "MainActivity.smali"), Path.Combine("dist", "hello.apk") })
         {
             Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(project.Work, file)));
             File.WriteAllText(Path.Combine(project.Work, file), "x");
@@ -51,12 +51,14 @@ public class ProjectPaneTests
 
         TreeNode root = tree.Nodes.Cast<TreeNode>().Single();
         Assert.Equal("hello", root.Text);
-        Assert.Equal(new[] { "AndroidManifest.xml", "apktool.yml", "res", "smali" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+        Assert.Equal(new[] { "AndroidManifest.xml", "apktool.yml", "dist", "res", "smali" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
 
         pane.SetSelectedNode(tree.FindNode(new WindowsPath(Path.Combine(project.Work, "res", "drawable", "icon.png"))));
         Application.DoEvents();
         Assert.Equal("icon.png", pane.GetSelectedNode().Text);
         Assert.Contains(EditorTests.Find<FileInfoViews.FileInfoPane>(pane).Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()), c => c.Text == "icon.png 3×2");
+        pane.SetSelectedNode(tree.FindNode(new WindowsPath(Path.Combine(project.Work, "dist", "hello.apk"))));
+        Assert.Contains(EditorTests.Find<FileInfoViews.FileInfoPane>(pane).Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()), c => c.Text == "1bytes");
 
         File.WriteAllText(Path.Combine(project.Work, "res", "values", "colors.xml"), "x");
         pane.SetSelectedNode(tree.FindNode(new WindowsPath(Path.Combine(project.Work, "res", "values"))));

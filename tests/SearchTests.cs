@@ -5,7 +5,9 @@ using System.Threading;
 using System.Windows.Forms;
 using ApkIde.Project;
 using ApkInspection;
+using BackgroundTasks;
 using FileSearch;
+using Localization;
 using SearchPanes;
 using SearchResultsUi;
 using TreeBrowser;
@@ -96,6 +98,13 @@ public class SearchTests
         Assert.Equal(Smali.Replace("\"Hello World\"", "\"Bye World\""), File.ReadAllText(smali));
         Assert.Equal(Strings, File.ReadAllText(Path.Combine(work, "res", "values", "strings.xml")));
         Assert.Contains(smali, Env.GetFileMonitor().ChangedPaths);
+
+        Logger.OutputBox = new TextBox();
+        completed = false;
+        pane.StartReplace("(Bye", "Hello", work, true, true, false, true, null);
+        WaitFor(() => completed);
+        Assert.DoesNotContain(Localizer.GetString("sTipSuccessfully"), Logger.OutputBox.Text);
+        Logger.OutputBox = null;
     }
 
     [Theory]

@@ -87,6 +87,11 @@ public class SettingsTests
         Assert.Equal(new[] { "/apks/hello.apk" }, settings.GetRecentApks());
         Assert.Equal(new[] { "const-string" }, settings.GetSearchLog());
         Assert.Equal("127.0.0.1", settings.LastDeviceWifiIP);
+
+        settings.GetSearchLog().Clear();
+        settings.SaveSettings();
+        Env.Initialize();
+        Assert.Empty(Env.GetSettings().GetSearchLog());
     }
 
     [Fact]

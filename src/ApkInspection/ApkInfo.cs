@@ -89,14 +89,14 @@ namespace ApkInspection
         public string GetNameWithoutExtension()
         {
             string fileName = apkFile.Name;
-            int index = fileName.LastIndexOf(apkFile.Extension);
+            int index = fileName.Length - apkFile.Extension.Length;
             return fileName.Substring(0, index);
         }
 
         public string GetFullPathWithoutExtension()
         {
             string filePath = apkFile.FullName;
-            int index = filePath.LastIndexOf(apkFile.Extension);
+            int index = filePath.Length - apkFile.Extension.Length;
             return filePath.Substring(0, index);
         }
 
@@ -120,8 +120,8 @@ namespace ApkInspection
             temp = string.Format(temp,
                 Join(GetSupportScreens(), string.Empty, " "),
                 Join(GetDensities(), string.Empty, " "),
-                Join(GetFeatures().ToArray(), "  ", "\r\n"),
-                Join(GetPermissions().ToArray(), "  ", "\r\n"));
+                Join(GetFeatures()?.ToArray(), "  ", "\r\n"),
+                Join(GetPermissions()?.ToArray(), "  ", "\r\n"));
             sb.Append(temp);
             return sb.ToString();
         }

@@ -36,7 +36,7 @@ namespace Commands
 		private void StartShell()
 		{
 			Commander.StartProcess("cmd", "");
-			Commander.Execute(string.Format("set path={0}", Path.Combine(AppEnvironment.AppEnvironment.GetJdkPath(), "bin")), Color.White, true);
+			Commander.Execute(string.Format("set path={0};%path%", Path.Combine(AppEnvironment.AppEnvironment.GetJdkPath(), "bin")), Color.White, true);
 		}
 
 		private void tbtnClearOutput_Click(object sender, EventArgs e)
@@ -55,9 +55,9 @@ namespace Commands
 			{
 				Commander.ClearOutput();
 				Commander.StopProcess();
-				Commander.IsInputEnabled = true;
-				StartShell();
 			}
+			Commander.IsInputEnabled = true;
+			StartShell();
 		}
 
 		private void tbtnRunAdb_Click(object sender, EventArgs e)

@@ -14,7 +14,7 @@ namespace ControlCollection {
                 CollectContextMenuItems(parent.ContextMenuStrip, ref itemList);
             }
             foreach (Control child in parent.Controls) {
-                if (child.ContextMenuStrip != null) {
+                if (child.ContextMenuStrip != null && child is ToolStrip) {
                     CollectContextMenuItems(child.ContextMenuStrip, ref itemList);
                 }
                 if (child is StatusStrip) {

@@ -68,6 +68,8 @@ namespace Controls
             Font newFont = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style, this.Font.Unit);
             SolidBrush brush = new SolidBrush(GetWatermarkColor());
             e.Graphics.DrawString(watermarkActive ? GetWatermarkText() : this.Text, newFont, brush, new PointF(0, 0));
+            newFont.Dispose();
+            brush.Dispose();
             base.OnPaint(e);
         }
 
@@ -105,6 +107,8 @@ namespace Controls
         {
             if (this.watermarkActive)
             {
+                if (this.oFont != null)
+                    this.oFont.Dispose();
                 this.oFont = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style, this.Font.Unit);
                 this.Refresh();
             }
@@ -114,6 +118,8 @@ namespace Controls
         /// </summary>
         private void WatermarkOn()
         {
+            if (this.oFont != null)
+                this.oFont.Dispose();
             this.oFont = new Font(this.Font.FontFamily, this.Font.Size, this.Font.Style, this.Font.Unit);
             this.SetStyle(ControlStyles.UserPaint, true);
             this.watermarkActive = true;
@@ -129,7 +135,8 @@ namespace Controls
             //font was temp fix for textbox losing its font
             if (this.oFont != null)
             {
-                this.Font = new Font(this.oFont.FontFamily, this.oFont.Size, this.oFont.Style, this.oFont.Unit);
+                this.Font = this.oFont;
+                this.oFont = null;
             }
         }
         #endregion

@@ -213,7 +213,8 @@ namespace Editors
             {
                 this.findDialog.FindText = this.textBox.SelectedText;
             }
-            this.findDialog.Show(this.FindForm());
+            if (!this.findDialog.Visible)
+                this.findDialog.Show(this.FindForm());
             this.findDialog.Activate();
         }
 

@@ -352,6 +352,10 @@ namespace Editors2
 
         private void onConvert_Clicked(object sender, EventArgs e)
         {
+            if (editorTabs.GetSelectCtrl() == null)
+            {
+                return;
+            }
             string text = editorTabs.GetSelectCtrl().GetSelectedText();
             if (text.Trim().Length == 0)
             {
@@ -372,8 +376,11 @@ namespace Editors2
 
         private void onSendTo_Search_Clicked(object sender, EventArgs e)
         {
-            string text = editorTabs.GetSelectCtrl().GetSelectedText();
-            SearchPane.SetSearchText(text);
+            if (editorTabs.GetSelectCtrl() != null)
+            {
+                string text = editorTabs.GetSelectCtrl().GetSelectedText();
+                SearchPane.SetSearchText(text);
+            }
         }
 
         private void onSchSendTo_Search_Clicked(object sender, EventArgs e)
@@ -387,7 +394,10 @@ namespace Editors2
 
         private void onSelectAll_Clicked(object sender, EventArgs e)
         {
-            editorTabs.GetSelectCtrl().SelectAll();
+            if (editorTabs.GetSelectCtrl() != null)
+            {
+                editorTabs.GetSelectCtrl().SelectAll();
+            }
         }
         #endregion
 

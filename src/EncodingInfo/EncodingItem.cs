@@ -45,7 +45,7 @@ namespace EncodingInfo
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return JE() == null ? 0 : JE().EncodingName.GetHashCode();
         }
     }
 }

@@ -43,7 +43,6 @@ namespace FileInfoViews {
 			switch (e.GetCategory()) {
 				case EntryCategory.File:
 					switch (e.GetFileKind()) {
-						case FileKind.apk:
 						case FileKind.bmp:
 						case FileKind.png:
 						case FileKind.jpg:
@@ -66,6 +65,7 @@ namespace FileInfoViews {
 							isImage = false;
 							isAudio = true;
 							break;
+						case FileKind.apk:
 						default:
 							lblMFileInfo.Text = GetFileInfoText(e);
 							isImage = isAudio = false;
@@ -145,7 +145,7 @@ namespace FileInfoViews {
 		private void btnReplaceImage_Click(Object e, EventArgs u) {
 			string ap = "*" + FileFilterHelper.GetExtension(currentFile.GetFileKind());
 			openFileDialog1.Filter = ap + "|" + ap; // Such as "*.png|*.png".
-			openFileDialog1.DefaultExt = ap;
+			openFileDialog1.DefaultExt = FileFilterHelper.GetExtension(currentFile.GetFileKind());
 			if (openFileDialog1.ShowDialog() == DialogResult.OK) {
 				string qX = openFileDialog1.FileName;
 				try {

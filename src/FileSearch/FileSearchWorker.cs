@@ -88,9 +88,10 @@ namespace FileSearch
             searcher.SetIncludeSubFolders(includeSubFolders);
             searcher.SetFileExtensions(fileExtensions);
             searcher.Search(this.worker, true);
-            Result = new WorkResult(searcher.GetResult(), true);
+            Result = new WorkResult(searcher.GetResult(), searcher.GetRegex() != null);
             // 返回信息
-            this.worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Status));
+            if (searcher.GetRegex() != null)
+                this.worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Status));
         }
         /// <summary>
         /// 单独重写完成方法

@@ -44,8 +44,9 @@ namespace FileSearch
                 File.WriteAllText(rule.GetFullName(), regex.Replace(text, replacement), encoding);
                 replaceResult.GetReplacedFiles().Add(rule.GetFullName());
             }
-            Result = new WorkResult(replaceResult, true);
-            this.worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Status));
+            Result = new WorkResult(replaceResult, regex != null);
+            if (regex != null)
+                this.worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Status));
         }
 
         protected override void OnRunWorkerCompleted(RunWorkerCompletedEventArgs e)

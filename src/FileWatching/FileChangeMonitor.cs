@@ -59,7 +59,7 @@ namespace FileWatching
                 }
                 finally
                 {
-                    watcher.EnableRaisingEvents = true;
+                    watcher.EnableRaisingEvents = eventsEnabled;
                 }
             });
             watcher.EnableRaisingEvents = enable;

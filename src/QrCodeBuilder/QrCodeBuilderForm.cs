@@ -58,9 +58,11 @@ namespace QrCodeBuilder {
 			Bitmap backgroundImage = new Bitmap(bp.Width + 2, bp.Height + 2);
 			Graphics gp = Graphics.FromImage(backgroundImage);
 			Color color = Color.White;
-			gp.FillRectangle(new SolidBrush(color), 0, 0, bp.Width + 2, bp.Height + 2);
+			using (SolidBrush brush = new SolidBrush(color))
+				gp.FillRectangle(brush, 0, 0, bp.Width + 2, bp.Height + 2);
 			gp.DrawImage(bp, 1, 1);
 			gp.Dispose();
+			bp.Dispose();
 			return backgroundImage;
 		}
 		private static Image AddStringToQRCode(Image qrImage, string iconPath) {
@@ -69,11 +71,15 @@ namespace QrCodeBuilder {
 				int minWidth = Math.Min((int)(qrImage.Width * 0.3), 24);
 				int minHeight = Math.Min((int)(qrImage.Height * 0.3), 24);
 				if(bp.Height != minWidth || bp.Width != minHeight) {
-					bp = CreateThumbnailImage(bp, minWidth, minHeight, 0);
+					Image icon = bp;
+					bp = CreateThumbnailImage(icon, minWidth, minHeight, 0);
+					icon.Dispose();
 				}
 				Graphics graphics = Graphics.FromImage(qrImage);
 				graphics.DrawImage(qrImage, 0, 0, qrImage.Width, qrImage.Height);
 				graphics.DrawImage(bp, (qrImage.Width - bp.Width) / 2, (qrImage.Width - bp.Width) / 2, bp.Width, bp.Height);
+				graphics.Dispose();
+				bp.Dispose();
 				GC.Collect();
 				return qrImage;
 			} catch {
@@ -99,6 +105,9 @@ namespace QrCodeBuilder {
 			picQRCode.Height = image.Height + 2;
 			picQRCode.Left = (pnlQRCode.Width - picQRCode.Width) / 2;
 			picQRCode.Top = (pnlQRCode.Height - picQRCode.Height) / 2;
+			if(picQRCode.Image != null) {
+				picQRCode.Image.Dispose();
+			}
 			picQRCode.Image = image;
 		}
 		private void btnCreate_Click(object sender, EventArgs e) {

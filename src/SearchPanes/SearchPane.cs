@@ -617,6 +617,7 @@ namespace SearchPanes
 		private void Navigate2Url(string baseUrl, string from, string to)
 		{
 			cbxAimLangs.Enabled=cbxOrigLangs.Enabled=tmiTranslate.Enabled=tmiRealtimeTranslation.Enabled=tmiTranslateFrom.Enabled=tmiTranslateTo.Enabled=false;
+			tbxSearchTerm.TextChanged-=new EventHandler(tbxSearchTerm_TextChanged);
 			tbxSearchTerm.TextChanged+=new EventHandler(tbxSearchTerm_TextChanged);
 			if (translateBrowser == null)
 			{
@@ -649,6 +650,7 @@ namespace SearchPanes
 				{
 					sourceLangElement= translateBrowser.Document.GetElementById("gt-sl");
 					
+					if (cbxOrigLangs.Items.Count == 0)
 					foreach (HtmlElement element in sourceLangElement.Children)
 					{
 						cbxOrigLangs.Items.Add(new LanguageItem(element.InnerText,
@@ -660,6 +662,7 @@ namespace SearchPanes
 				{
 					targetLangElement = translateBrowser.Document.GetElementById("gt-tl");
 					
+					if (cbxAimLangs.Items.Count == 0)
 					foreach (HtmlElement element in targetLangElement.Children)
 					{
 						cbxAimLangs.Items.Add(new LanguageItem(element.InnerText,
@@ -868,6 +871,8 @@ namespace SearchPanes
 		}
 		protected override void Dispose(bool disposing)
 		{
+			if (resultWatcher != null)
+				resultWatcher.StopRequested = true;
 			if (disposing && components != null)
 			{
 				components.Dispose();
@@ -975,7 +980,7 @@ namespace SearchPanes
 			public HtmlElement DictionaryElement;
 			public TextBox TargetTextBox;
 			public Control Owner;
-			public bool StopRequested;
+			public volatile bool StopRequested;
 			public bool Stopped;
 			private string lastText;
 			private string currentText;
@@ -989,9 +994,13 @@ namespace SearchPanes
 					{
 						try
 						{
-							currentText = ResultElement.InnerText;
+							currentText = (string)Owner.Invoke(new Func<string>(delegate { return ResultElement.InnerText; }));
 						}
 						catch (InvalidComObjectException)
+						{
+							break;
+						}
+						catch (InvalidOperationException)
 						{
 							break;
 						}

@@ -285,7 +285,7 @@ namespace Workbench
             this.searchReplacePanel.DoubleClick += new EventHandler(this.SearchReplacePanel_DoubleClick);
             this.projectPanel.DoubleClick += new EventHandler(this.ProjectPanel_DoubleClick);
             this.inOutPanel.DoubleClick += new EventHandler(this.InOutPanel_DoubleClick);
-            new Thread(new ThreadStart(this.CheckUpdates)).Start();
+            new Thread(new ThreadStart(this.CheckUpdates)) { IsBackground = true }.Start();
             this.adTimer.Tick += new EventHandler(this.AdTimer_Tick);
             this.adTimer.Enabled = true;
             this.Text = this.Text + " " + Application.ProductVersion;

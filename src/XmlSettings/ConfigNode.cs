@@ -57,6 +57,11 @@ namespace XmlSettings
             XmlConfigHelper.SetNodeText(this.element, ".", value);
         }
 
+        public void Clear()
+        {
+            this.element.RemoveAll();
+        }
+
         public IList<ConfigNode> GetChildren()
         {
             List<ConfigNode> children = new List<ConfigNode>();

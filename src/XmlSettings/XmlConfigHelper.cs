@@ -12,17 +12,15 @@ namespace XmlSettings
         {
             XmlDocument document = new XmlDocument();
             document.XmlResolver = null;
-            FileStream stream = new FileStream(path, FileMode.Open);
-            document.Load(stream);
-            stream.Close();
+            using (FileStream stream = new FileStream(path, FileMode.Open))
+                document.Load(stream);
             return document;
         }
 
         internal static void SaveXmlDocument(string path, XmlDocument document)
         {
-            FileStream stream = new FileStream(path, FileMode.Create);
-            document.Save(stream);
-            stream.Close();
+            using (FileStream stream = new FileStream(path, FileMode.Create))
+                document.Save(stream);
         }
 
         internal static Color GetColor(XmlNode node, string xpath)
