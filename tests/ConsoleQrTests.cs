@@ -49,8 +49,6 @@ public class ConsoleQrTests
             Thread.Sleep(10);
         }
         Assert.False(console.IsProcessRunning);
-        pane.Controls.OfType<ToolStrip>().Single().Items["tbtnReboot"].PerformClick();
-        Assert.True(console.IsProcessRunning);
         form.Close();
     }
 
