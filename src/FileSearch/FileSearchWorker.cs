@@ -90,7 +90,7 @@ namespace FileSearch
             searcher.Search(this.worker, true);
             Result = new WorkResult(searcher.GetResult(), searcher.GetRegex() != null);
             // 返回信息
-            if (searcher.GetRegex() != null)
+            if (Result.IsCompletedSuccessfully())
                 this.worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Status));
         }
         /// <summary>

@@ -45,7 +45,7 @@ namespace FileSearch
                 replaceResult.GetReplacedFiles().Add(rule.GetFullName());
             }
             Result = new WorkResult(replaceResult, regex != null);
-            if (regex != null)
+            if (Result.IsCompletedSuccessfully())
                 this.worker.ReportProgress(100, new ProgressReport(Localizer.GetString("sTipSuccessfully"), Logger.MessageKind.Status));
         }
 
