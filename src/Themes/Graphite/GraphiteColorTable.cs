@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using oqqJ36lBBX2XAINadY2;
 using AxYVSXl0FbmNaNPL3wQ;
 
-namespace LQY8MhlOw1AmhrFgOMq
+namespace Themes.Graphite
 {
     public class GraphiteColorTable : Themes.Amber.AmberColorTable
     {
