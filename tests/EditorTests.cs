@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ApkIde.Project;
 using Documents;
 using Editors;
-using Editors2;
 using Workspace;
 using Xunit;
 

@@ -1,6 +1,5 @@
 using ApkIde.Project;
 using Documents;
-using Editors2;
 using JavaSourceViewing;
 using JavaVersionReader;
 using System;

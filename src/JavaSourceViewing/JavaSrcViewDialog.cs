@@ -10,7 +10,7 @@ namespace JavaSourceViewing
 		
 		Panels.CollapsiblePanel pInfo;
 		Splitters.PanelSplitter splitter1;
-		Editors2.EditorPane edtPane;
+		Editors.EditorPane edtPane;
 		internal Trees.CategoryTreeView CategoryTree;
 		private System.Windows.Forms.ImageList ilTvSrcFiles;
 		private System.Windows.Forms.ContextMenuStrip cmsOpNode;
@@ -65,7 +65,7 @@ namespace JavaSourceViewing
 			tmiShowSysMenus = new System.Windows.Forms.ToolStripMenuItem();
 			toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
 			tmiDelete = new System.Windows.Forms.ToolStripMenuItem();
-			edtPane = new Editors2.EditorPane();
+			edtPane = new Editors.EditorPane();
 			CategoryTree = new Trees.CategoryTreeView();
 			pInfo.SuspendLayout();
 			cmsOpNode.SuspendLayout();

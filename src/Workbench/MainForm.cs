@@ -7,7 +7,7 @@ namespace Workbench
     using App.Messaging;
     using Documents;
     using ApkInspection;
-    using Editors2;
+    using Editors;
     using QrCodeBuilder;
     using SearchResultsUi;
     using Panels;

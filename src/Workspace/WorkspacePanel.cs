@@ -20,7 +20,7 @@ namespace Workspace
         }
 
         public static SearchPanes.SearchPane SearchPane { get; set; }
-        public static Editors2.EditorPane EditorPane { get; set; }
+        public static Editors.EditorPane EditorPane { get; set; }
         public static SearchResultsUi.SearchResultPane SearchResultPane { get; set; }
 
         public static ToolStripProgressBar GetProgressBar()

@@ -1,11 +1,10 @@
 using Documents;
-using Editors;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 
-namespace Editors2
+namespace Editors
 {
     public class EditorTabControl : Controls.CustomTabControl
     {

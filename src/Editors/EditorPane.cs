@@ -1,6 +1,5 @@
 using ApkIde.Project;
 using Documents;
-using Editors;
 using EncodingInfo;
 using Net.Raldevan.ApkIDE.Properties;
 using PathUtils;
@@ -11,7 +10,7 @@ using System.Windows.Forms;
 using Trees;
 using Workspace;
 
-namespace Editors2
+namespace Editors
 {
     public class EditorPane : WorkspacePanel
     {
