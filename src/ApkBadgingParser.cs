@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ApkInspection;
-using JavaVersionReader;
+using SystemUtilities;
 
 class ApkBadgingParser
 {

@@ -6,7 +6,7 @@ using System.IO;
 using GongSolutions.Shell;
 using ApkInspection;
 using BackgroundTasks;
-using JavaVersionReader;
+using SystemUtilities;
 
 class ApkTool
 {
@@ -87,7 +87,7 @@ class ApkTool
     /// <param name="signedOutFile">签名后的apk文件</param>
     public static bool SignApk(string apkFile, out string signedOutFile, bool useSignJar = false, string keystore = null, string storepass = null, string keypass = null, string alias = null)
     {
-        string appname = JavaVersionReader.BrowserLauncher.GetFileTitle(apkFile);
+        string appname = SystemUtilities.BrowserLauncher.GetFileTitle(apkFile);
         string destPath = Path.Combine(new FileInfo(apkFile).DirectoryName, appname + "_Signed" + ".apk");
 
         if (File.Exists(destPath))
@@ -192,7 +192,7 @@ class ApkTool
         list.Add(string.Format("d2j-dex2jar --force \"{0}\"", afile));
         ShellRunner runner = new ShellRunner();
         runner.Run(list.ToArray(), true, true);
-        string newJar = Path.Combine(new FileInfo(afile).Directory.FullName, JavaVersionReader.BrowserLauncher.GetFileTitle(afile) + "-dex2jar.jar");
+        string newJar = Path.Combine(new FileInfo(afile).Directory.FullName, SystemUtilities.BrowserLauncher.GetFileTitle(afile) + "-dex2jar.jar");
 
         try
         {

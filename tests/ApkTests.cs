@@ -7,7 +7,7 @@ using ApkDecompiling;
 using ApkIde.Project;
 using ApkInspection;
 using BackgroundTasks;
-using JavaVersionReader;
+using SystemUtilities;
 using Localization;
 using Xunit;
 using Env = AppEnvironment.AppEnvironment;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using BackgroundTasks;
-using JavaVersionReader;
+using SystemUtilities;
 using Workbench;
 using Xunit;
 using Env = AppEnvironment.AppEnvironment;

@@ -32,7 +32,7 @@ namespace AboutDialogs
 		}
 		void LnkClick(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			JavaVersionReader.BrowserLauncher.Open((sender as LinkLabel).Tag.ToString());
+			SystemUtilities.BrowserLauncher.Open((sender as LinkLabel).Tag.ToString());
 		}
 		void AboutDialogLoad(object sender, EventArgs e)
 		{
@@ -140,7 +140,7 @@ namespace AboutDialogs
 		{
 			try
 			{
-				JavaVersionReader.BrowserLauncher.Open("mailto:" + Localization.Localizer.GetString("sLANG_AUTHOR_EMAIL"));
+				SystemUtilities.BrowserLauncher.Open("mailto:" + Localization.Localizer.GetString("sLANG_AUTHOR_EMAIL"));
 			}
 			catch { }
 		}

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using BackgroundTasks;
 using Localization;
 using Documents;
-using JavaVersionReader;
+using SystemUtilities;
 
 namespace ApkDecompiling
 {

@@ -4,7 +4,7 @@ using ApkIde.Project;
 using Editors;
 using Documents;
 using FileWatching;
-using JavaVersionReader;
+using SystemUtilities;
 using Workspace;
 
 namespace AppEnvironment

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using ConsoleControl;
-using JavaVersionReader;
+using SystemUtilities;
 using Net.Raldevan.ApkIDE.Properties;
 
 namespace Commands

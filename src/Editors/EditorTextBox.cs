@@ -1,7 +1,7 @@
 using ApkIde.Project;
 using Documents;
 using JavaSourceViewing;
-using JavaVersionReader;
+using SystemUtilities;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

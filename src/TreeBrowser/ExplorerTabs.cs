@@ -127,7 +127,7 @@ namespace TreeBrowser
             {
                 if (Documents.FileFilterHelper.IsExternalFileType(fi.GetExtension()))
                 {
-                    JavaVersionReader.BrowserLauncher.Open(fi.GetFullPath());
+                    SystemUtilities.BrowserLauncher.Open(fi.GetFullPath());
                     return;
                 }
                 else if (WorkspacePanel.EditorPane.editorTabs.SelectIfOpen(fi))

@@ -1,7 +1,7 @@
 namespace Workbench
 {
     using Splitters;
-    using JavaVersionReader;
+    using SystemUtilities;
     using ApkDecompiling;
     using ApkBuild;
     using App.Messaging;

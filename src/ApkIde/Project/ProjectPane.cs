@@ -9,7 +9,7 @@ namespace ApkIde.Project
     using App.Messaging;
     using Documents;
     using FileInfoViews;
-    using JavaVersionReader;
+    using SystemUtilities;
     using Localization;
     using PathUtils;
     using Trees;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 
-namespace JavaVersionReader
+namespace SystemUtilities
 {
     class FileScanner
     {

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Text;
 
-namespace JavaVersionReader
+namespace SystemUtilities
 {
     public class FileTextReader
     {

@@ -5,7 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Documents;
 
-namespace JavaVersionReader
+namespace SystemUtilities
 {
     class BrowserLauncher
     {

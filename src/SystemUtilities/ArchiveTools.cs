@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
 
-namespace JavaVersionReader
+namespace SystemUtilities
 {
     public class ArchiveTools
     {

@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using System.Text;
 
-namespace JavaVersionReader
+namespace SystemUtilities
 {
     public class ShellRunner
     {
