@@ -124,7 +124,7 @@ class ApkBadgingParser
                     prefix = SIGN_QUOTE;
                     var index_icon_end = line.IndexOf(prefix, index_icon_start);
 
-                    e.SetAppLabel(line.Substring(index_icon_start, index_icon_end - index_icon_start));
+                    e.SetIconPath(line.Substring(index_icon_start, index_icon_end - index_icon_start));
                 }
             }
             else if (line.StartsWith(prefix = "supports-screens:"))

@@ -10,7 +10,7 @@ using SystemUtilities;
 
 class ApkTool
 {
-    public static int Verbosity = 2;
+    public static int ApkToolVersion = 2;
     private static string GetApktoolCommand()
     {
         return "java -jar apktool.jar";
@@ -19,9 +19,9 @@ class ApkTool
     /// <summary>
     /// 反编译
     /// </summary>
-    /// <param name="af">反编译的文件路径</param>
-    /// <param name="as2"> 反编译后保存文件路径（包括保存文件名）</param>
-    public static bool DecodeApk(string af, string as2, List<string> frameworkList, out string errorIinfo)
+    /// <param name="apkFile">反编译的文件路径</param>
+    /// <param name="outputDir"> 反编译后保存文件路径（包括保存文件名）</param>
+    public static bool DecodeApk(string apkFile, string outputDir, List<string> frameworkList, out string errorIinfo)
     {
         ShellRunner objCmd = new ShellRunner();
         List<string> cmds = new List<string>();
@@ -31,7 +31,7 @@ class ApkTool
             cmds.Add(string.Format("{0} if \"{1}\"", GetApktoolCommand(), frame));
 
 
-        cmds.Add(string.Format("{0} d -f \"{1}\" {2} \"{3}\"", GetApktoolCommand(), af, Verbosity >= 2 ? "-o" : string.Empty, as2));
+        cmds.Add(string.Format("{0} d -f \"{1}\" {2} \"{3}\"", GetApktoolCommand(), apkFile, ApkToolVersion >= 2 ? "-o" : string.Empty, outputDir));
         objCmd.Run(cmds.ToArray(), true, true);
         bool result = true;
         if (!string.IsNullOrEmpty(objCmd.GetErrorOutput()))
@@ -40,15 +40,15 @@ class ApkTool
             result = !errorIinfo.Contains("Exception in thread");
         }
         else errorIinfo = string.Empty;
-        return result && Directory.Exists(as2);
+        return result && Directory.Exists(outputDir);
     }
 
     /// <summary>
     /// 编译
     /// </summary>
-    /// <param name="af">原资源文件夹</param>
-    /// <param name="as2">编译后生成的文件路径</param>
-    public static bool BuildApk(string af, string as2, List<string> frameworkList)
+    /// <param name="sourceDir">原资源文件夹</param>
+    /// <param name="outputApk">编译后生成的文件路径</param>
+    public static bool BuildApk(string sourceDir, string outputApk, List<string> frameworkList)
     {
         ShellRunner objCmd = new ShellRunner();
 
@@ -62,10 +62,10 @@ class ApkTool
         foreach (string frame in frameworkList)
             cmds.Add(string.Format("{0} if \"{1}\"", GetApktoolCommand(), frame));
 
-        cmds.Add(string.Format("{0} b \"{1}\" {2} \"{3}\"", GetApktoolCommand(), af, Verbosity >= 2 ? "-o" : string.Empty, as2));
+        cmds.Add(string.Format("{0} b \"{1}\" {2} \"{3}\"", GetApktoolCommand(), sourceDir, ApkToolVersion >= 2 ? "-o" : string.Empty, outputApk));
         objCmd.Run(cmds.ToArray(), true, true);
 
-        bool ok = System.IO.File.Exists(as2);
+        bool ok = System.IO.File.Exists(outputApk);
         if (!ok)
         {
             Logger.Log2("", Logger.MessageKind.Error);
@@ -131,12 +131,12 @@ class ApkTool
     /// <summary>
     /// class转java
     /// </summary>
-    /// <param name="afile">要转的class文件目录</param>
-    /// <param name="as2">java源码保存目录</param>
-    public static void DecompileClasses(string afile, string as2)
+    /// <param name="classDir">要转的class文件目录</param>
+    /// <param name="javaDir">java源码保存目录</param>
+    public static void DecompileClasses(string classDir, string javaDir)
     {
         List<string> list = new List<string>();
-        list.Add(string.Format("jad -o -r -sjava -d\"{0}\" \"{1}\"/**/*.class", as2, afile));
+        list.Add(string.Format("jad -o -r -sjava -d\"{0}\" \"{1}\"/**/*.class", javaDir, classDir));
         ShellRunner runner = new ShellRunner();
         runner.SetIgnoreErrors(true);
         runner.Run(list.ToArray(), true, true);
@@ -149,14 +149,14 @@ class ApkTool
     ///<param name="destDir">解压目录</param>
     public static bool ExtractAndConvertDex(string apkFile, string destDir, out string nStrOutMessage)
     {
-        string classssFile = null;
+        string dexFile = null;
         try
         {
-            classssFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "classes.dex");
-            ArchiveTools.ExtractEntry(apkFile, "classes.dex", classssFile);
-            bool u = ConvertDexToJar(classssFile, destDir);
+            dexFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "classes.dex");
+            ArchiveTools.ExtractEntry(apkFile, "classes.dex", dexFile);
+            bool converted = ConvertDexToJar(dexFile, destDir);
             nStrOutMessage = string.Empty;
-            return u;
+            return converted;
 
         }
         catch (ApplicationException ex)
@@ -172,8 +172,8 @@ class ApkTool
         {
             try
             {
-                if (!string.IsNullOrEmpty(classssFile) && System.IO.File.Exists(classssFile))
-                    System.IO.File.Delete(classssFile);
+                if (!string.IsNullOrEmpty(dexFile) && System.IO.File.Exists(dexFile))
+                    System.IO.File.Delete(dexFile);
             }
             catch
             {
@@ -183,16 +183,16 @@ class ApkTool
     ///<summary>
     ///dex转jar并解压
     ///</summary>
-    ///<param name="afile">dex文件</param>
+    ///<param name="dexFile">dex文件</param>
     ///<param name="destDir">解压目录</param>
-    public static bool ConvertDexToJar(string afile, string destDir)
+    public static bool ConvertDexToJar(string dexFile, string destDir)
     {
         List<string> list = new List<string>();
         list.Add(string.Format("set path={0};{1}", Path.Combine(AppEnvironment.AppEnvironment.GetJdkPath(), "bin"), Path.Combine(System.Windows.Forms.Application.StartupPath, "dex2jar")));
-        list.Add(string.Format("d2j-dex2jar --force \"{0}\"", afile));
+        list.Add(string.Format("d2j-dex2jar --force \"{0}\"", dexFile));
         ShellRunner runner = new ShellRunner();
         runner.Run(list.ToArray(), true, true);
-        string newJar = Path.Combine(new FileInfo(afile).Directory.FullName, SystemUtilities.BrowserLauncher.GetFileTitle(afile) + "-dex2jar.jar");
+        string newJar = Path.Combine(new FileInfo(dexFile).Directory.FullName, SystemUtilities.BrowserLauncher.GetFileTitle(dexFile) + "-dex2jar.jar");
 
         try
         {
@@ -207,12 +207,12 @@ class ApkTool
                 File.Delete(newJar);
         }
         catch { }
-        bool flag = Directory.Exists(destDir);
-        if (!flag && !string.IsNullOrEmpty(runner.GetErrorOutput()))
+        bool extracted = Directory.Exists(destDir);
+        if (!extracted && !string.IsNullOrEmpty(runner.GetErrorOutput()))
         {
             throw new System.ApplicationException(runner.GetErrorOutput());
         }
 
-        return flag;
+        return extracted;
     }
 }

@@ -365,7 +365,7 @@ class AppSettings
         section = config.Settings["OtherOptions"];
         SetUseJad(section["JavaDecompilerUseJad"].GetBool(false));
         ApkToolVersion = section["ApkToolVersion"].GetInt(2);
-        ApkTool.Verbosity = ApkToolVersion;
+        ApkTool.ApkToolVersion = ApkToolVersion;
         LastDeviceWifiIP = section["LastDeviceWifiIP"].Value;
     }
 

@@ -65,11 +65,11 @@ public class ApkTests
         ApkBadgingParser.ParseApkInfo(info);
         Assert.StartsWith("Hello\r\nVer:1.2(3)\r\nPackage:com.example.hello\r\nSDKVer:14", info.GetSummary());
 
-        Env.ToolOptions = new ApkProject(info);
+        Env.CurrentProject = new ApkProject(info);
         WorkResult result = null;
         ManualResetEvent done = new ManualResetEvent(false);
-        new ApkDecompileWorker(new ToolStripProgressBar(), r => { result = r; done.Set(); }, info.GetFullPath(), Env.ToolOptions.Work,
-            Env.ToolOptions.Worksrc, new System.Collections.Generic.List<string>(), Env.ToolOptions.Workjava).DoRun();
+        new ApkDecompileWorker(new ToolStripProgressBar(), r => { result = r; done.Set(); }, info.GetFullPath(), Env.CurrentProject.Work,
+            Env.CurrentProject.Worksrc, new System.Collections.Generic.List<string>(), Env.CurrentProject.Workjava).DoRun();
         for (int i = 0; i < 3600 && !done.WaitOne(0); i++)
         {
             Application.DoEvents();
@@ -77,8 +77,8 @@ public class ApkTests
         }
 
         Assert.True(result.IsCompletedSuccessfully());
-        Assert.Equal(Path.Combine(folder, "Work", "hello"), Env.ToolOptions.Work);
-        Assert.True(Env.ToolOptions.WorkDirExists() && Env.ToolOptions.HasResources());
+        Assert.Equal(Path.Combine(folder, "Work", "hello"), Env.CurrentProject.Work);
+        Assert.True(Env.CurrentProject.WorkDirExists() && Env.CurrentProject.HasResources());
         Assert.True(File.Exists(Path.Combine(folder, "Work", "hello", "AndroidManifest.xml")));
         Assert.True(File.Exists(Path.Combine(folder, "Work", "hello", "smali", "com", "example", "hello", "MainActivity.smali")));
         Assert.True(File.Exists(Path.Combine(folder, "Worksrc", "hello", "com", "example", "hello", "MainActivity.class")));

@@ -36,7 +36,7 @@ public class SearchTests
     {
         Directory.SetCurrentDirectory(Path.GetDirectoryName(Path.GetDirectoryName(work)));
         Env.Initialize();
-        Env.ToolOptions = new ApkProject(new ApkInfo(Path.Combine(Directory.GetCurrentDirectory(), "hello.apk")));
+        Env.CurrentProject = new ApkProject(new ApkInfo(Path.Combine(Directory.GetCurrentDirectory(), "hello.apk")));
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         TabControl mainTabs = new TabControl();
         mainTabs.TabPages.Add("Output");
@@ -62,7 +62,7 @@ public class SearchTests
     {
         string work = MakeProject();
         SearchPane pane = MakePane(work);
-        work = Env.ToolOptions.Work;
+        work = Env.CurrentProject.Work;
         bool completed = false;
         pane.SetSearchCompleted(o => completed = true);
 
@@ -76,7 +76,7 @@ public class SearchTests
         NodeTreeView tree = (NodeTreeView)results.TabPages[0].Controls[0];
         Assert.Equal(3, tree.Nodes.Count);
         DirectoryNodeBase smali = (DirectoryNodeBase)tree.Nodes[2];
-        Assert.EndsWith("MainActivity.smali", smali.GetFolder().GetFullName());
+        Assert.EndsWith("MainActivity.smali", smali.GetFile().GetFullName());
         Assert.Equal(3, smali.Nodes.Count);
         SearchModel.TextRange second = ((ShellFileNode)smali.Nodes[1]).Item;
         Assert.Equal("Hello", Smali.Substring(second.GetStart(), second.GetLength()));
@@ -87,7 +87,7 @@ public class SearchTests
     {
         string work = MakeProject();
         SearchPane pane = MakePane(work);
-        work = Env.ToolOptions.Work;
+        work = Env.CurrentProject.Work;
         bool completed = false;
         pane.SetReplaceCompleted(o => completed = true);
 

@@ -15,16 +15,16 @@ namespace ApkDecompiling
     {
         private string ApkFileName;
         private string OutputDirectory;
-        private string SmaliDirectory;
+        private string ClassDirectory;
         private string JavaDirectory;
         private List<string> FrameworkList;
 
-        public ApkDecompileWorker(System.Windows.Forms.ToolStripProgressBar pb,Action<WorkResult> dEndWork, string apkFileName, string outputDir,string SmaliDir,List<string> frameworkList, string javaDir)
+        public ApkDecompileWorker(System.Windows.Forms.ToolStripProgressBar pb,Action<WorkResult> dEndWork, string apkFileName, string outputDir,string classDir,List<string> frameworkList, string javaDir)
             : base(pb, dEndWork)
         {
             this.ApkFileName = apkFileName;
             this.OutputDirectory = outputDir;
-            this.SmaliDirectory = SmaliDir;
+            this.ClassDirectory = classDir;
             this.FrameworkList = frameworkList ;
             this.JavaDirectory = javaDir;
         }
@@ -40,16 +40,16 @@ namespace ApkDecompiling
                     msg = Localizer.GetString("sTipProjectsCleanup");
                     worker.ReportProgress(10, new ProgressReport(msg, Logger.MessageKind.Wait));
                     
-                    BrowserLauncher.Enqueue(new DocumentFile(OutputDirectory));
+                    BrowserLauncher.Delete(new DocumentFile(OutputDirectory));
 
-                    if (AppEnvironment.AppEnvironment.ToolOptions.IsClassEnabled())
+                    if (AppEnvironment.AppEnvironment.CurrentProject.IsClassEnabled())
                     {
-                        BrowserLauncher.Enqueue(new DocumentFile(SmaliDirectory));
+                        BrowserLauncher.Delete(new DocumentFile(ClassDirectory));
                     }
 
-                    if (AppEnvironment.AppEnvironment.ToolOptions.IsJavaEnabled())
+                    if (AppEnvironment.AppEnvironment.CurrentProject.IsJavaEnabled())
                     {
-                        BrowserLauncher.Enqueue(new DocumentFile(AppEnvironment.AppEnvironment.ToolOptions.Workjava));
+                        BrowserLauncher.Delete(new DocumentFile(AppEnvironment.AppEnvironment.CurrentProject.Workjava));
                     }
 
                     msg = Localizer.GetString("sTipProjectsCleanupSuccess");
@@ -77,17 +77,17 @@ namespace ApkDecompiling
                     { 
                         //dex2jar
                         const int processPos = 10;
-                        bool e2jdone = !string.IsNullOrEmpty(JavaDirectory);
+                        bool decompileJava = !string.IsNullOrEmpty(JavaDirectory);
                         worker.ReportProgress(80, new ProgressReport(Localizer.GetString("sTipDex2jaring"), Logger.MessageKind.Wait));
-                        bool ejSucceed = ApkTool.ExtractAndConvertDex(ApkFileName, SmaliDirectory, out message);
+                        bool ejSucceed = ApkTool.ExtractAndConvertDex(ApkFileName, ClassDirectory, out message);
                         msg = ejSucceed ? Localizer.GetString("sTipSuccessfully") : message;
-                        worker.ReportProgress(e2jdone ? 80 + processPos : 100, new ProgressReport(msg, Logger.MessageKind.Pause));
+                        worker.ReportProgress(decompileJava ? 80 + processPos : 100, new ProgressReport(msg, Logger.MessageKind.Pause));
 
                         //class2java
                         if (!string.IsNullOrEmpty(JavaDirectory))
                         {
                             worker.ReportProgress(80 + processPos, new ProgressReport(Localizer.GetString("sTipClass2javaing"), Logger.MessageKind.Wait));
-                            ApkTool.DecompileClasses(SmaliDirectory, JavaDirectory);
+                            ApkTool.DecompileClasses(ClassDirectory, JavaDirectory);
                             
                             if (Directory.Exists(JavaDirectory))
                             {
@@ -116,7 +116,7 @@ namespace ApkDecompiling
         protected override void OnRunWorkerCompleted(RunWorkerCompletedEventArgs e)
         {
             Logger.Log2(Localizer.GetString("sTipSmaliOutputInfo") + OutputDirectory, Logger.MessageKind.Info);
-            Logger.Log2(Localizer.GetString("sTipClassOutputInfo") + (Directory.Exists(SmaliDirectory) ? SmaliDirectory : "Not supported."), Logger.MessageKind.Info);
+            Logger.Log2(Localizer.GetString("sTipClassOutputInfo") + (Directory.Exists(ClassDirectory) ? ClassDirectory : "Not supported."), Logger.MessageKind.Info);
            
             if (!string.IsNullOrEmpty(JavaDirectory))
             {

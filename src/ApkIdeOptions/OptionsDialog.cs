@@ -92,7 +92,7 @@ namespace ApkIdeOptions
             settings.SetKeyPassword(this.tbxKeyPassword.Text);
             settings.SetUseJad(this.chkDecompileJava.Checked);
             settings.ApkToolVersion = this.cbxApkToolVersion.SelectedIndex + 1;
-            ApkTool.Verbosity = settings.ApkToolVersion;
+            ApkTool.ApkToolVersion = settings.ApkToolVersion;
             settings.SetTranslationEnabled(this.chkTranslation.Checked);
             settings.SaveSettings();
             this.DialogResult = DialogResult.OK;

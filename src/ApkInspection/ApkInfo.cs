@@ -9,7 +9,7 @@ namespace ApkInspection
     public class ApkInfo
     {
         private FileInfo apkFile;
-        private string appLabel;
+        private string iconPath;
         private string versionCode;
         private string versionName;
         private string packageName;
@@ -30,8 +30,8 @@ namespace ApkInspection
         {
             SetApkFile(filePath);
         }
-        public string GetAppLabel() { return appLabel; }
-        public void SetAppLabel(string value) { appLabel = value; }
+        public string GetIconPath() { return iconPath; }
+        public void SetIconPath(string value) { iconPath = value; }
 
         public string GetVersionCode() { return versionCode; }
         public void SetVersionCode(string value) { versionCode = value; }

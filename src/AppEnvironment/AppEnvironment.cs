@@ -16,7 +16,7 @@ namespace AppEnvironment
         private static ShellRunner currentWorker;
         private static bool ignoreErrors;
 
-        public static ApkProject ToolOptions { get; set; }
+        public static ApkProject CurrentProject { get; set; }
 
         public static void Initialize()
         {

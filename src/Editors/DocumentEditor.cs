@@ -88,7 +88,7 @@ namespace Editors
 		{
 		}
 
-		public virtual void SelectText(int StartIndex, int EndIndex)
+		public virtual void SelectText(int start, int length)
 		{
 		}
 

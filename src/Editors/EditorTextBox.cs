@@ -243,7 +243,7 @@ namespace Editors
 
         private string GetJavaSourcePath()
         {
-            ApkProject project = AppEnvironment.AppEnvironment.ToolOptions;
+            ApkProject project = AppEnvironment.AppEnvironment.CurrentProject;
             string path = this.currentFile.GetFullPath();
             if (project == null || this.currentFile.GetExtension() != ".smali" || !path.StartsWith(project.Work + Path.DirectorySeparatorChar))
             {

@@ -65,7 +65,7 @@ namespace QrCodeBuilder {
 			bp.Dispose();
 			return backgroundImage;
 		}
-		private static Image AddStringToQRCode(Image qrImage, string iconPath) {
+		private static Image AddIconToQRCode(Image qrImage, string iconPath) {
 			try {				
 				Image bp = Image.FromFile(iconPath);
 				int minWidth = Math.Min((int)(qrImage.Width * 0.3), 24);
@@ -124,7 +124,7 @@ namespace QrCodeBuilder {
 			}
 			string iconPath = tbxImageIcon.Text.Trim();
 			if(System.IO.File.Exists(iconPath)) {
-				image = AddStringToQRCode(image, iconPath);
+				image = AddIconToQRCode(image, iconPath);
 			}
 			ShowQRCode(image);
 			btnSaveQRCodeImage.Enabled = true;

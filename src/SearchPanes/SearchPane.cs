@@ -154,7 +154,7 @@ namespace SearchPanes
 			FileSearchWorker worker = new FileSearchWorker(WorkspacePanel.GetProgressBar(),
 			                                               new Action<WorkResult>(OnSearchCompleted),
 			                                               searchTerm, searchInFolder,
-			                                               AppEnv.ToolOptions.GetCurrent(),
+			                                               AppEnv.CurrentProject.GetCurrent(),
 			                                               includeSubFolders, matchCase,
 			                                               matchWholeWord, regExEnabled,
 			                                               fileExtsForSearch);
@@ -172,7 +172,7 @@ namespace SearchPanes
 			ReplaceTask task = new ReplaceTask(WorkspacePanel.GetProgressBar(),
 			                                   new Action<WorkResult>(OnReplaceCompleted),
 			                                   searchTerm, replacementTerm, searchInFolder,
-			                                   AppEnv.ToolOptions.GetCurrent(),
+			                                   AppEnv.CurrentProject.GetCurrent(),
 			                                   includeSubFolders, matchCase,
 			                                   matchWholeWord, regExEnabled,
 			                                   fileExtsForSearch);

@@ -46,7 +46,7 @@ namespace SystemUtilities
             File.WriteAllText(path, text, encoding);
         }
 
-        public static void Enqueue(DocumentFile file)
+        public static void Delete(DocumentFile file)
         {
             string path = file.GetFullPath();
             if (Directory.Exists(path))

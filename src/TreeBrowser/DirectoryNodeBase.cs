@@ -7,25 +7,25 @@ namespace TreeBrowser
 {
     public class DirectoryNodeBase : TreeNode
     {
-        private IncludeRule folder;
+        private IncludeRule file;
 
-        public DirectoryNodeBase(IncludeRule folder)
+        public DirectoryNodeBase(IncludeRule file)
         {
-            this.folder = folder;
-            string name = folder.GetFullName();
+            this.file = file;
+            string name = file.GetFullName();
             string root = Environment.CurrentDirectory + Path.DirectorySeparatorChar;
             if (name.StartsWith(root))
                 name = name.Substring(root.Length);
-            this.Text = string.Format("{0} ({1})", name, folder.GetRanges().Count);
-            foreach (TextRange range in folder.GetRanges())
+            this.Text = string.Format("{0} ({1})", name, file.GetRanges().Count);
+            foreach (TextRange range in file.GetRanges())
             {
                 this.Nodes.Add(new ShellFileNode(range));
             }
         }
 
-        public IncludeRule GetFolder()
+        public IncludeRule GetFile()
         {
-            return folder;
+            return file;
         }
     }
 }

@@ -20,10 +20,10 @@ namespace TreeBrowser
             this.ShowToolTips = true;
         }
 
-        public void AddTreeGroup(SearchSettings Folder)
+        public void AddTreeGroup(SearchSettings settings)
         {
             NodeTreeView tvGroup = new NodeTreeView();
-            tvGroup.AddRange(Folder.GetIncludeRules().ToArray());
+            tvGroup.AddRange(settings.GetIncludeRules().ToArray());
             tvGroup.Font = new Font("宋体", 10.0f);
 
             ContextMenuStrip cmsOp = new ContextMenuStrip();
@@ -52,7 +52,7 @@ namespace TreeBrowser
                 TreeNode selected = tvGroup.SelectedNode;
                 if (selected is DirectoryNodeBase)
                 {
-                    ShellContextMenu scm = new ShellContextMenu(new ShellItem(((DirectoryNodeBase)selected).GetFolder().GetFullName()));
+                    ShellContextMenu scm = new ShellContextMenu(new ShellItem(((DirectoryNodeBase)selected).GetFile().GetFullName()));
                     try
                     {
                         scm.ShowContextMenu(this, this.cmsLocation);
@@ -79,7 +79,7 @@ namespace TreeBrowser
                 if (ntFindFile is ShellFileNode)
                 {
                     OpenFile(new Documents.DocumentFile(
-                        ((ntFindFile.Parent as DirectoryNodeBase)).GetFolder().GetFullName()), ((ShellFileNode)ntFindFile).Item);
+                        ((ntFindFile.Parent as DirectoryNodeBase)).GetFile().GetFullName()), ((ShellFileNode)ntFindFile).Item);
                 }
             };
             tvGroup.MouseClick += delegate(object o, MouseEventArgs e)
@@ -94,7 +94,7 @@ namespace TreeBrowser
                     tvGroup.ContextMenuStrip = new ContextMenuStrip();
                     if (!(ntFindFile is DirectoryNodeBase))
                         ntFindFile = ntFindFile.Parent;
-                    ShellContextMenu scm = new ShellContextMenu(new ShellItem(((DirectoryNodeBase)ntFindFile).GetFolder().GetFullName()));
+                    ShellContextMenu scm = new ShellContextMenu(new ShellItem(((DirectoryNodeBase)ntFindFile).GetFile().GetFullName()));
                     try
                     {
                         scm.ShowContextMenu(this, this.cmsLocation);
@@ -108,12 +108,12 @@ namespace TreeBrowser
             };
             tvGroup.Dock = DockStyle.Fill;
 
-            string text = Folder.Name;
+            string text = settings.Name;
             if (text.Contains("\\u"))
                 text = "[U]" + Documents.TextConverter.AsciiToUnicode(text);
             text = text + " ";
             TabPage tabPage = new TabPage(text);
-            tabPage.ToolTipText = Folder.BuildDescription();
+            tabPage.ToolTipText = settings.BuildDescription();
             if (!this.ShowToolTips)
                 this.ShowToolTips = true;
             tabPage.Controls.Add(tvGroup);
@@ -121,7 +121,7 @@ namespace TreeBrowser
             this.SelectedIndex = this.TabCount - 1;
         }
 
-        private void OpenFile(Documents.DocumentFile fi, SearchModel.TextRange fnFile)
+        private void OpenFile(Documents.DocumentFile fi, SearchModel.TextRange range)
         {
             if (null != fi && fi.GetCategory() == Documents.EntryCategory.File)
             {
@@ -135,9 +135,9 @@ namespace TreeBrowser
                 }
                 else
                 {
-                    WorkspacePanel.EditorPane.editorTabs.OpenDocument(fi, AppEnvironment.AppEnvironment.ToolOptions.DetectFileEncoding(fi));
+                    WorkspacePanel.EditorPane.editorTabs.OpenDocument(fi, AppEnvironment.AppEnvironment.CurrentProject.DetectFileEncoding(fi));
                 }
-                (WorkspacePanel.EditorPane.editorTabs.FindDocument(fi) as Editors.EditorTextBox).SelectText(fnFile.GetStart(), fnFile.GetLength());
+                WorkspacePanel.EditorPane.editorTabs.FindDocument(fi).SelectText(range.GetStart(), range.GetLength());
             }
         }
     }

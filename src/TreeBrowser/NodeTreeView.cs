@@ -5,12 +5,12 @@ namespace TreeBrowser
 {
     public class NodeTreeView : TreeView
     {
-        public void AddRange(IncludeRule[] folders)
+        public void AddRange(IncludeRule[] files)
         {
             this.BeginUpdate();
-            foreach (IncludeRule folder in folders)
+            foreach (IncludeRule file in files)
             {
-                this.Nodes.Add(new DirectoryNodeBase(folder));
+                this.Nodes.Add(new DirectoryNodeBase(file));
             }
             this.EndUpdate();
         }

@@ -489,7 +489,7 @@ namespace Workbench
             this.DisableProjectActions();
             this.cancelCompileMenuItem.Enabled = true;
             this.inOutTabs.SelectedIndex = 0;
-            ApkBuildWorker worker = new ApkBuildWorker(this.progressBar, new Action<WorkResult>(this.OnCompileFinished), AppEnvironment.ToolOptions.Work, AppEnvironment.ToolOptions.GetOutputApkPath(), this.GetFrameworkFiles());
+            ApkBuildWorker worker = new ApkBuildWorker(this.progressBar, new Action<WorkResult>(this.OnCompileFinished), AppEnvironment.CurrentProject.Work, AppEnvironment.CurrentProject.GetOutputApkPath(), this.GetFrameworkFiles());
             worker.UseJarsigner = AppEnvironment.GetSettings().GetUseJarsigner();
             if (AppEnvironment.GetSettings().GetUseJarsigner())
             {
@@ -522,19 +522,19 @@ namespace Workbench
             }
             Logger.Clear();
             AppEnvironment.GetFileMonitor().StopAll();
-            AppEnvironment.ToolOptions = new ApkProject(apkInfo);
-            this.projectPane.LoadProject(AppEnvironment.ToolOptions);
-            if (AppEnvironment.ToolOptions.WorkDirExists())
+            AppEnvironment.CurrentProject = new ApkProject(apkInfo);
+            this.projectPane.LoadProject(AppEnvironment.CurrentProject);
+            if (AppEnvironment.CurrentProject.WorkDirExists())
             {
                 string msg = Localizer.GetString("sAskWorkdirExists");
-                msg = string.Format(msg, AppEnvironment.ToolOptions.Work);
+                msg = string.Format(msg, AppEnvironment.CurrentProject.Work);
                 if (MessageBoxHelper.ShowMessageWithButtonsAndIcon(this, msg, Localizer.GetString("sTipWorkdirExists"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     this.projectPane.ShowProjectInfo();
                     this.projectPane.ReloadTree();
                     this.compileButton.Enabled = true;
                     WorkspacePanel.SearchPane.SetReplaceEnabled(true);
-                    this.installApkButton.Enabled = this.getCompiledApkButton.Enabled = File.Exists(AppEnvironment.ToolOptions.GetOutputApkPath());
+                    this.installApkButton.Enabled = this.getCompiledApkButton.Enabled = File.Exists(AppEnvironment.CurrentProject.GetOutputApkPath());
                     this.WatchWorkFiles();
                     this.projectMenu.Enabled = true;
                     return;
@@ -547,14 +547,14 @@ namespace Workbench
         {
             this.DisableProjectActions();
             this.inOutTabs.SelectedIndex = 0;
-            ApkDecompileWorker worker = new ApkDecompileWorker(this.progressBar, new Action<WorkResult>(this.OnDecompileFinished), AppEnvironment.ToolOptions.GetApkInfo().GetFullPath(), AppEnvironment.ToolOptions.Work, AppEnvironment.ToolOptions.Worksrc, this.GetFrameworkFiles(), AppEnvironment.GetSettings().GetUseJad() ? AppEnvironment.ToolOptions.Workjava : null);
+            ApkDecompileWorker worker = new ApkDecompileWorker(this.progressBar, new Action<WorkResult>(this.OnDecompileFinished), AppEnvironment.CurrentProject.GetApkInfo().GetFullPath(), AppEnvironment.CurrentProject.Work, AppEnvironment.CurrentProject.Worksrc, this.GetFrameworkFiles(), AppEnvironment.GetSettings().GetUseJad() ? AppEnvironment.CurrentProject.Workjava : null);
             worker.DoRun();
         }
 
         private void WatchWorkFiles()
         {
-            AppEnvironment.GetFileMonitor().AddWatcher(AppEnvironment.ToolOptions.Work, "*.smali", true, false);
-            AppEnvironment.GetFileMonitor().AddWatcher(AppEnvironment.ToolOptions.Work, "*.xml", true, false);
+            AppEnvironment.GetFileMonitor().AddWatcher(AppEnvironment.CurrentProject.Work, "*.smali", true, false);
+            AppEnvironment.GetFileMonitor().AddWatcher(AppEnvironment.CurrentProject.Work, "*.xml", true, false);
         }
 
         private List<string> GetFrameworkFiles()
@@ -678,18 +678,18 @@ namespace Workbench
             this.inOutTabs.SelectedIndex = 2;
             if ((sender == this.installApkMenuItem) || (sender == this.installApkButton))
             {
-                if ((AppEnvironment.ToolOptions == null) || string.IsNullOrEmpty(AppEnvironment.ToolOptions.GetOutputApkPath()) || !File.Exists(AppEnvironment.ToolOptions.GetOutputApkPath()))
+                if ((AppEnvironment.CurrentProject == null) || string.IsNullOrEmpty(AppEnvironment.CurrentProject.GetOutputApkPath()) || !File.Exists(AppEnvironment.CurrentProject.GetOutputApkPath()))
                 {
                     return;
                 }
-                foreach (string command in new string[] { string.Format("adb install -r \"{0}\"", AppEnvironment.ToolOptions.GetOutputApkPath()) })
+                foreach (string command in new string[] { string.Format("adb install -r \"{0}\"", AppEnvironment.CurrentProject.GetOutputApkPath()) })
                 {
                     this.commandPane.Commander.Execute(command, Color.White, true);
                 }
             }
             else if (sender == this.uninstallApkMenuItem)
             {
-                this.commandPane.Commander.Execute(string.Format("adb uninstall \"{0}\"", SafePackageName(AppEnvironment.ToolOptions.GetApkInfo().GetPackageName())), Color.White, true);
+                this.commandPane.Commander.Execute(string.Format("adb uninstall \"{0}\"", SafePackageName(AppEnvironment.CurrentProject.GetApkInfo().GetPackageName())), Color.White, true);
             }
             else if (sender == this.adbLogcatMenuItem)
             {
@@ -697,7 +697,7 @@ namespace Workbench
             }
             else if (sender == this.adbLogcatAppMenuItem)
             {
-                this.commandPane.Commander.Execute(string.Format("adb -d logcat {0}:I *:S", SafePackageName(AppEnvironment.ToolOptions.GetApkInfo().GetPackageName())), Color.White, true);
+                this.commandPane.Commander.Execute(string.Format("adb -d logcat {0}:I *:S", SafePackageName(AppEnvironment.CurrentProject.GetApkInfo().GetPackageName())), Color.White, true);
             }
             else if (sender == this.adbShellMenuItem)
             {
@@ -740,15 +740,15 @@ namespace Workbench
 
         private void GetCompiledApk_Click(object sender, EventArgs e)
         {
-            BrowserLauncher.SelectInExplorer(AppEnvironment.ToolOptions.GetOutputApkPath());
+            BrowserLauncher.SelectInExplorer(AppEnvironment.CurrentProject.GetOutputApkPath());
         }
 
         private void CreateQrCode_Click(object sender, EventArgs e)
         {
             QrCodeBuilderForm builder = new QrCodeBuilderForm();
-            if ((AppEnvironment.ToolOptions != null) && !string.IsNullOrEmpty(AppEnvironment.ToolOptions.GetApkInfo().GetAppLabel()))
+            if ((AppEnvironment.CurrentProject != null) && !string.IsNullOrEmpty(AppEnvironment.CurrentProject.GetApkInfo().GetIconPath()))
             {
-                builder.SetImagePathIfExists(Path.Combine(AppEnvironment.ToolOptions.Work, AppEnvironment.ToolOptions.GetApkInfo().GetAppLabel()));
+                builder.SetImagePathIfExists(Path.Combine(AppEnvironment.CurrentProject.Work, AppEnvironment.CurrentProject.GetApkInfo().GetIconPath()));
             }
             builder.ImageIconLabelText = Localizer.GetString("sTipAppIconInfo");
             builder.MessageLabelText = Localizer.GetString("sTipAppDownlinkInfo");
@@ -759,14 +759,14 @@ namespace Workbench
         private void AdbMenu_DropDownOpening(object sender, EventArgs e)
         {
             this.installApkMenuItem.Enabled = this.uninstallApkMenuItem.Enabled = this.getCompiledApkButton.Enabled;
-            this.adbLogcatAppMenuItem.Enabled = (AppEnvironment.ToolOptions != null) && (AppEnvironment.ToolOptions.GetApkInfo() != null);
+            this.adbLogcatAppMenuItem.Enabled = (AppEnvironment.CurrentProject != null) && (AppEnvironment.CurrentProject.GetApkInfo() != null);
         }
 
         private void BuildMenu_DropDownOpening(object sender, EventArgs e)
         {
             this.compileMenuItem.Enabled = this.compileButton.Enabled;
             this.getCompiledApkMenuItem.Enabled = this.getCompiledApkButton.Enabled;
-            this.createQrCodeMenuItem.Enabled = AppEnvironment.ToolOptions != null;
+            this.createQrCodeMenuItem.Enabled = AppEnvironment.CurrentProject != null;
         }
 
         private void CancelCompile_Click(object sender, EventArgs e)
@@ -1867,7 +1867,7 @@ namespace Workbench
             this.projectPane.ShowProjectInfo();
             this.compileButton.Enabled = true;
             WorkspacePanel.SearchPane.SetReplaceEnabled(true);
-            this.installApkButton.Enabled = this.getCompiledApkButton.Enabled = File.Exists(AppEnvironment.ToolOptions.GetOutputApkPath());
+            this.installApkButton.Enabled = this.getCompiledApkButton.Enabled = File.Exists(AppEnvironment.CurrentProject.GetOutputApkPath());
             this.EnableProjectActions();
             this.WatchWorkFiles();
             this.projectMenu.Enabled = true;
@@ -1900,19 +1900,19 @@ namespace Workbench
                 if (progress.mfile.Exists())
                 {
                     this.form.BeginInvoke(new ProgressCallback(progress.ShowRecyclingWork));
-                    BrowserLauncher.Enqueue(progress.mfile);
+                    BrowserLauncher.Delete(progress.mfile);
                 }
                 progress.mfile = new DocumentFile(Path.Combine("Worksrc", this.xdi.Name));
                 if (progress.mfile.Exists())
                 {
                     this.form.BeginInvoke(new ProgressCallback(progress.ShowRecyclingSource));
-                    BrowserLauncher.Enqueue(progress.mfile);
+                    BrowserLauncher.Delete(progress.mfile);
                 }
                 progress.mfile = new DocumentFile(Path.Combine("Workjava", this.xdi.Name));
                 if (progress.mfile.Exists())
                 {
                     this.form.BeginInvoke(new ProgressCallback(progress.ShowRecyclingJava));
-                    BrowserLauncher.Enqueue(progress.mfile);
+                    BrowserLauncher.Delete(progress.mfile);
                 }
                 this.form.BeginInvoke(new ProgressCallback(progress.ShowDone));
             }

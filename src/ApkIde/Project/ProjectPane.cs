@@ -87,9 +87,9 @@ namespace ApkIde.Project
         {
             this.lblApkInfo.Text = this.project.GetApkInfo().GetSummary();
             string path = null;
-            if (this.project.GetApkInfo().GetAppLabel() != null)
+            if (this.project.GetApkInfo().GetIconPath() != null)
             {
-                path = Path.Combine(this.project.Work, this.project.GetApkInfo().GetAppLabel());
+                path = Path.Combine(this.project.Work, this.project.GetApkInfo().GetIconPath());
             }
             else
             {
@@ -150,7 +150,7 @@ namespace ApkIde.Project
                 }
                 else
                 {
-                    WorkspacePanel.EditorPane.editorTabs.OpenDocument(document, AppEnvironment.AppEnvironment.ToolOptions.DetectFileEncoding(document));
+                    WorkspacePanel.EditorPane.editorTabs.OpenDocument(document, AppEnvironment.AppEnvironment.CurrentProject.DetectFileEncoding(document));
                 }
             }
         }
@@ -260,7 +260,7 @@ namespace ApkIde.Project
                 DocumentFile document = node.GetDocument();
                 try
                 {
-                    BrowserLauncher.Enqueue(document);
+                    BrowserLauncher.Delete(document);
                     node.Remove();
                 }
                 catch (Exception exception)
@@ -297,11 +297,11 @@ namespace ApkIde.Project
 
         private void ApkInfo_Click(object sender, EventArgs e)
         {
-            if ((AppEnvironment.AppEnvironment.ToolOptions != null) && (AppEnvironment.AppEnvironment.ToolOptions.GetApkInfo() != null))
+            if ((AppEnvironment.AppEnvironment.CurrentProject != null) && (AppEnvironment.AppEnvironment.CurrentProject.GetApkInfo() != null))
             {
                 ImageInfoDialog dialog = new ImageInfoDialog {
                     ImagePath = this.picApkIcon.ImageLocation,
-                    PackageName = AppEnvironment.AppEnvironment.ToolOptions.GetApkInfo().GetPackageName()
+                    PackageName = AppEnvironment.AppEnvironment.CurrentProject.GetApkInfo().GetPackageName()
                 };
                 dialog.ShowDialog(this);
             }
