@@ -7,13 +7,13 @@ using SystemUtilities;
 
 class ApkBadgingParser
 {
-    public static void ParseApkInfo(ApkInfo e)
+    public static void ParseApkInfo(ApkInfo apkInfo)
     {
         const string WHITE_SPACE = " ";
         const string NEW_LINE = "\r\n";
         const string SIGN_QUOTE = "'";
 
-        if (string.IsNullOrEmpty(e.GetFullPath()) || !File.Exists(e.GetFullPath()))
+        if (string.IsNullOrEmpty(apkInfo.GetFullPath()) || !File.Exists(apkInfo.GetFullPath()))
         {
             throw new IOException("Apk File is NOT Exists.");
         }
@@ -27,7 +27,7 @@ class ApkBadgingParser
                                         "bin")));
 
         commands.Add(string.Format("aapt dump badging \"{0}\" > \"{1}\"",
-                                   e.GetFullPath(),
+                                   apkInfo.GetFullPath(),
                                    aapt_output_file_path));
 
         new ShellRunner().Run(commands.ToArray(), true, true);
@@ -36,8 +36,8 @@ class ApkBadgingParser
         string content_aapt_output = FileTextReader.ReadAllText(aapt_output_file_path, encoding);
         File.Delete(aapt_output_file_path);
         string[] lines_aapt_output = content_aapt_output.Split(NEW_LINE.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-        e.SetPermissions(new List<string>());
-        e.SetFeatures(new List<string>());
+        apkInfo.SetPermissions(new List<string>());
+        apkInfo.SetFeatures(new List<string>());
         foreach (string line in lines_aapt_output)
         {
             string prefix;
@@ -45,13 +45,13 @@ class ApkBadgingParser
             {
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
-                e.GetPermissions().Add(prefix);
+                apkInfo.GetPermissions().Add(prefix);
             }
             else if (line.StartsWith(prefix = "uses-feature:"))
             {
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
-                e.GetFeatures().Add(prefix);
+                apkInfo.GetFeatures().Add(prefix);
             }
             else if (line.StartsWith("package"))
             {
@@ -67,7 +67,7 @@ class ApkBadgingParser
                     prefix = SIGN_QUOTE;
                     var index_name_end = line.IndexOf(prefix, index_name_start);
 
-                    e.SetPackageName(line.Substring(index_name_start, index_name_end - index_name_start));
+                    apkInfo.SetPackageName(line.Substring(index_name_start, index_name_end - index_name_start));
                 }
 
                 prefix = PREFIX_VERSION_CODE;
@@ -77,7 +77,7 @@ class ApkBadgingParser
                     prefix = SIGN_QUOTE;
                     var index_versionCode_end = line.IndexOf(prefix, index_versionCode_start);
 
-                    e.SetVersionCode(line.Substring(index_versionCode_start, index_versionCode_end - index_versionCode_start));    
+                    apkInfo.SetVersionCode(line.Substring(index_versionCode_start, index_versionCode_end - index_versionCode_start));    
                 }
 
                 prefix = PREFIX_VERSION_NAME;
@@ -87,20 +87,20 @@ class ApkBadgingParser
                     prefix = SIGN_QUOTE;
                     var index_versionName_end = line.IndexOf(prefix, index_versionName_start);
 
-                    e.SetVersionName(line.Substring(index_versionName_start, index_versionName_end - index_versionName_start));    
+                    apkInfo.SetVersionName(line.Substring(index_versionName_start, index_versionName_end - index_versionName_start));    
                 }
             }
             else if (line.StartsWith(prefix = "sdkVersion:"))
             {
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
-                e.SetMinSdkVersion(prefix);
+                apkInfo.SetMinSdkVersion(prefix);
             }
             else if (line.StartsWith(prefix = "targetSdkVersion:"))
             {
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
-                e.SetTargetSdkVersion(prefix);
+                apkInfo.SetTargetSdkVersion(prefix);
             }
             else if (line.StartsWith("application"))
             {
@@ -114,7 +114,7 @@ class ApkBadgingParser
                     prefix = SIGN_QUOTE;
                     var index_lable_end = line.IndexOf(prefix, index_lable_start);
 
-                    e.Name = line.Substring(index_lable_start, index_lable_end - index_lable_start);
+                    apkInfo.Name = line.Substring(index_lable_start, index_lable_end - index_lable_start);
                 }
 
                 prefix = PREFIX_ICON;
@@ -124,7 +124,7 @@ class ApkBadgingParser
                     prefix = SIGN_QUOTE;
                     var index_icon_end = line.IndexOf(prefix, index_icon_start);
 
-                    e.SetIconPath(line.Substring(index_icon_start, index_icon_end - index_icon_start));
+                    apkInfo.SetIconPath(line.Substring(index_icon_start, index_icon_end - index_icon_start));
                 }
             }
             else if (line.StartsWith(prefix = "supports-screens:"))
@@ -132,14 +132,14 @@ class ApkBadgingParser
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
                 string[] items = prefix.Split(WHITE_SPACE.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                e.SetSupportScreens(items);
+                apkInfo.SetSupportScreens(items);
             }
             else if (line.StartsWith(prefix = "densities:"))
             {
                 prefix = line.Replace(prefix, string.Empty);
                 prefix = prefix.Replace("'", string.Empty);
                 string[] items = prefix.Split(WHITE_SPACE.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                e.SetDensities(items);
+                apkInfo.SetDensities(items);
             }
         }
     }

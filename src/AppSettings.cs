@@ -187,27 +187,27 @@ class AppSettings
 
     public string GetKeystorePassword()
     {
-        PasswordCipher e = new PasswordCipher("PLACEHLD", "xIV_PLACE".Substring(1, 8));
-        return e.Decrypt(keystorePassword);
+        PasswordCipher cipher = new PasswordCipher("PLACEHLD", "xIV_PLACE".Substring(1, 8));
+        return cipher.Decrypt(keystorePassword);
     }
 
     public void SetKeystorePassword(string value)
     {
-        PasswordCipher e = new PasswordCipher("PLACEHLD", "xIV_PLACE".Substring(1, 8));
-        keystorePassword = e.Encrypt(value);
+        PasswordCipher cipher = new PasswordCipher("PLACEHLD", "xIV_PLACE".Substring(1, 8));
+        keystorePassword = cipher.Encrypt(value);
     }
 
 
     public string GetKeyPassword()
     {
-        PasswordCipher e = new PasswordCipher("PLACEHLD", "xIV_PLACE".Substring(1, 8));
-        return e.Decrypt(keyPassword);
+        PasswordCipher cipher = new PasswordCipher("PLACEHLD", "xIV_PLACE".Substring(1, 8));
+        return cipher.Decrypt(keyPassword);
     }
 
     public void SetKeyPassword(string value)
     {
-        PasswordCipher e = new PasswordCipher("PLACEHLD", "xIV_PLACE".Substring(1, 8));
-        keyPassword = e.Encrypt(value);
+        PasswordCipher cipher = new PasswordCipher("PLACEHLD", "xIV_PLACE".Substring(1, 8));
+        keyPassword = cipher.Encrypt(value);
     }
 
     public string GetKeyAlias()
@@ -358,8 +358,8 @@ class AppSettings
             string[] Nml = Net.Raldevan.ApkIDE.Properties.Resources.Nmlregular.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
             foreach (string nml in Nml)
             {
-                string[] noran = nml.Split("｜".ToCharArray());
-                GetRegexRules().Add(new LanguageInfo(noran[0], noran[1]));
+                string[] parts = nml.Split("｜".ToCharArray());
+                GetRegexRules().Add(new LanguageInfo(parts[0], parts[1]));
             }
         }
         section = config.Settings["OtherOptions"];

@@ -37,7 +37,7 @@ namespace AboutDialogs
 		void AboutDialogLoad(object sender, EventArgs e)
 		{
 			lblAppName.Text = Application.ProductName;
-			lblVersion.Text = Application.ProductVersion.ToString();
+			lblVersion.Text = Application.ProductVersion;
 			
 			var tb = new System.Data.DataTable();
 			var colName = new System.Data.DataColumn("Name");

@@ -73,9 +73,9 @@ namespace ControlCollection {
             for (int i = 0; i < items.Count; i++) {
                 itemList.Add(items[i]);
                 if (items[i] is ToolStripMenuItem) {
-                    ToolStripMenuItem temp = (ToolStripMenuItem)items[i];
-                    if (temp.HasDropDownItems) {
-                        CollectDropDownItems(temp, ref itemList);
+                    ToolStripMenuItem menuItem = (ToolStripMenuItem)items[i];
+                    if (menuItem.HasDropDownItems) {
+                        CollectDropDownItems(menuItem, ref itemList);
                     }
                 }
             }

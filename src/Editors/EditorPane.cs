@@ -184,10 +184,10 @@ namespace Editors
         // 重装载
         private void onReload_Clicked(object sender, EventArgs e)
         {
-            DocumentEditor o = editorTabs.GetSelectCtrl();
-            if (o != null)
+            DocumentEditor ctrl = editorTabs.GetSelectCtrl();
+            if (ctrl != null)
             {
-                o.Reload(false);
+                ctrl.Reload(false);
                 tbtnSave.Enabled = false;
             }
         }
@@ -256,9 +256,9 @@ namespace Editors
         private void onOpenJavaSrc_Clicked(object sender, EventArgs e)
         {
             DocumentEditor ctrl = editorTabs.GetSelectCtrl();
-            if (ctrl != null && (object)ctrl is EditorTextBox)
+            if (ctrl != null && ctrl is EditorTextBox)
             {
-                ((object)ctrl as EditorTextBox).OpenJavaSource();
+                (ctrl as EditorTextBox).OpenJavaSource();
             }
         }
 
@@ -275,7 +275,7 @@ namespace Editors
             DocumentEditor ctrl = editorTabs.GetSelectCtrl();
             if (ctrl != null)
             {
-                ctrl.MFile.SetEncoding((tcbxEncoding.SelectedItem as EncodingItem).JE());
+                ctrl.MFile.SetEncoding((tcbxEncoding.SelectedItem as EncodingItem).Item);
             }
         }
 
@@ -1027,29 +1027,29 @@ namespace Editors
 
         private void onTabChange(object arg)
         {
-            DocumentEditor o = editorTabs.GetSelectCtrl();
+            DocumentEditor ctrl = editorTabs.GetSelectCtrl();
 
-            toolbar.Enabled = o != null;
+            toolbar.Enabled = ctrl != null;
 
-            if (o == null)
+            if (ctrl == null)
             {
                 return;
             }
 
-            o.ContextMenuStrip = cmsOpEdit;
+            ctrl.ContextMenuStrip = cmsOpEdit;
 
-            EncodingItem item = new EncodingItem(o.MFile.GetEncoding());
+            EncodingItem item = new EncodingItem(ctrl.MFile.GetEncoding());
             if (!tcbxEncoding.Items.Contains(item))
             {
-                item.JE(System.Text.Encoding.Default);
+                item.Item = System.Text.Encoding.Default;
             }
 
             tcbxEncoding.SelectedItem = item;
-            tbtnSave.Enabled = !(o.Saved);
+            tbtnSave.Enabled = !(ctrl.Saved);
 
-            tbtnOpenJavaSrc.Enabled = ((object)o is EditorTextBox) && ((object)o as EditorTextBox).HasJavaSource();
+            tbtnOpenJavaSrc.Enabled = (ctrl is EditorTextBox) && (ctrl as EditorTextBox).HasJavaSource();
 
-            string path = o.MFile.GetFullPath();
+            string path = ctrl.MFile.GetFullPath();
             FileNode node = ProjectPane.GetSelectedNode();
             if (node == null || node.GetDocument().GetFullPath() != path)
             {

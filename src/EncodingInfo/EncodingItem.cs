@@ -6,27 +6,24 @@ namespace EncodingInfo
     {
         #region property
 
-        private Encoding _e;
+        private Encoding item;
 
-        public Encoding JE()
+        public Encoding Item
         {
-            return _e;
-        }
-		public void JE(Encoding value)
-        {
-            _e = value;
+            get { return item; }
+            set { item = value; }
         }
 
         #endregion
 
-        public EncodingItem(Encoding e)
+        public EncodingItem(Encoding encoding)
         {
-            JE(e);
+            Item = encoding;
         }
 
         public override string ToString()
         {
-            return JE().WebName;
+            return Item.WebName;
         }
 
         public override bool Equals(object obj)
@@ -37,15 +34,15 @@ namespace EncodingInfo
             }
 
             EncodingItem cmp = obj as EncodingItem;
-            if (cmp.JE() == null)
+            if (cmp.Item == null)
                 return false;
 
-            return cmp.JE().EncodingName == this.JE().EncodingName;
+            return cmp.Item.EncodingName == this.Item.EncodingName;
         }
 
         public override int GetHashCode()
         {
-            return JE() == null ? 0 : JE().EncodingName.GetHashCode();
+            return Item == null ? 0 : Item.EncodingName.GetHashCode();
         }
     }
 }

@@ -34,23 +34,23 @@ namespace FileInfoViews {
 		/// <summary>
 		/// Set the displaying file.
 		/// </summary>
-		/// <param name="e">The file.</param>
-		public void ShowEntry(Documents.DocumentFile e) {
-			currentFile = e;
+		/// <param name="file">The file.</param>
+		public void ShowEntry(Documents.DocumentFile file) {
+			currentFile = file;
 			btnReplaceImage.Enabled = false;
 			// For releasing the locking.
 			picMFileInfo.Image = null;
-			switch (e.GetCategory()) {
+			switch (file.GetCategory()) {
 				case EntryCategory.File:
-					switch (e.GetFileKind()) {
+					switch (file.GetFileKind()) {
 						case FileKind.bmp:
 						case FileKind.png:
 						case FileKind.jpg:
 						case FileKind.jpe:
 						case FileKind.jpeg:
-							int[] v = GetImageSize(e);
-							lblMFileInfo.Text = String.Format("{0} {1}×{2}", e.GetName(), v[0], v[1]);
-							picMFileInfo.ImageLocation = e.GetFullPath();
+							int[] size = GetImageSize(file);
+							lblMFileInfo.Text = String.Format("{0} {1}×{2}", file.GetName(), size[0], size[1]);
+							picMFileInfo.ImageLocation = file.GetFullPath();
 							btnReplaceImage.Enabled = true;
 							isImage = true;
 							isAudio = false;
@@ -60,20 +60,20 @@ namespace FileInfoViews {
 						case FileKind.ogg:
 							// Use default audio play icon.
 							picMFileInfo.ImageLocation = Path.Combine("Appres", "PlayAudio.png");
-							lblMFileInfo.Text = GetFileInfoText(e);
+							lblMFileInfo.Text = GetFileInfoText(file);
 							btnReplaceImage.Enabled = true;
 							isImage = false;
 							isAudio = true;
 							break;
 						case FileKind.apk:
 						default:
-							lblMFileInfo.Text = GetFileInfoText(e);
+							lblMFileInfo.Text = GetFileInfoText(file);
 							isImage = isAudio = false;
 							break;
 					}
 					break;
 				case EntryCategory.Folder:
-					lblMFileInfo.Text = GetFolderText(e); // "File Folder".
+					lblMFileInfo.Text = GetFolderText(file); // "File Folder".
 					isImage = isAudio = false;
 					break;
 			}
@@ -93,11 +93,11 @@ namespace FileInfoViews {
 		/// <summary>
 		/// Get the image file size.
 		/// </summary>
-		private Int32[] GetImageSize(Documents.DocumentFile e) {
-			using (Image yv = Image.FromFile(e.GetFullPath())) {
+		private Int32[] GetImageSize(Documents.DocumentFile file) {
+			using (Image image = Image.FromFile(file.GetFullPath())) {
 				return new Int32[] {
-					yv.Width,
-					yv.Height,
+					image.Width,
+					image.Height,
 				};
 			}
 		}
@@ -105,33 +105,33 @@ namespace FileInfoViews {
 		/// <summary>
 		/// Get the file info as string.
 		/// </summary>
-		private String GetFileInfoText(Documents.DocumentFile e) {
-			return GetFormattedSize(e);
+		private String GetFileInfoText(Documents.DocumentFile file) {
+			return GetFormattedSize(file);
 		}
 
 		/// <summary>
 		/// "File Folder"
 		/// </summary>
-		private String GetFolderText(Documents.DocumentFile e) {
+		private String GetFolderText(Documents.DocumentFile file) {
 			return "Folder";
 		}
 
 		/// <summary>
 		/// Get the formated size like 123KB, 123MB, 123GB.
 		/// </summary>
-		private String GetFormattedSize(Documents.DocumentFile e) {
-			FileInfo lmv = new FileInfo(e.GetFullPath());
-			long InKB = lmv.Length;
+		private String GetFormattedSize(Documents.DocumentFile file) {
+			FileInfo fileInfo = new FileInfo(file.GetFullPath());
+			long InKB = fileInfo.Length;
 			string sName = "";
 			if (InKB != 0) {
 				if (InKB >= 1024 * 1024 * 1024) //1G
-					sName = Math.Round(System.Convert.ToDouble(InKB / 1024.0 / 1024.0 / 1024.0), 2) + "GB";
+					sName = Math.Round(InKB / 1024.0 / 1024.0 / 1024.0, 2) + "GB";
 				else {
 					if (InKB >= 1024 * 1024) //1M
-						sName = Math.Round(System.Convert.ToDouble(InKB / 1024.0 / 1024.0), 2) + "MB";
+						sName = Math.Round(InKB / 1024.0 / 1024.0, 2) + "MB";
 					else {
 						if (InKB >= 1024) // 1024=1KB
-							sName = Math.Round(System.Convert.ToDouble(InKB / 1024.0), 2) + "KB";
+							sName = Math.Round(InKB / 1024.0, 2) + "KB";
 						else sName = InKB + "bytes";
 					}
 				}
@@ -142,18 +142,18 @@ namespace FileInfoViews {
 		/// <summary>
 		/// Replace the current file with the specified file.
 		/// </summary>
-		private void btnReplaceImage_Click(Object e, EventArgs u) {
-			string ap = "*" + FileFilterHelper.GetExtension(currentFile.GetFileKind());
-			openFileDialog1.Filter = ap + "|" + ap; // Such as "*.png|*.png".
+		private void btnReplaceImage_Click(Object sender, EventArgs e) {
+			string pattern = "*" + FileFilterHelper.GetExtension(currentFile.GetFileKind());
+			openFileDialog1.Filter = pattern + "|" + pattern; // Such as "*.png|*.png".
 			openFileDialog1.DefaultExt = FileFilterHelper.GetExtension(currentFile.GetFileKind());
 			if (openFileDialog1.ShowDialog() == DialogResult.OK) {
-				string qX = openFileDialog1.FileName;
+				string fileName = openFileDialog1.FileName;
 				try {
-					File.Copy(qX, currentFile.GetFullPath(), true);
+					File.Copy(fileName, currentFile.GetFullPath(), true);
 					ShowEntry(currentFile); // Refresh this control.
-				} catch (Exception je) {
+				} catch (Exception ex) {
 					App.Messaging.MessageBoxHelper.ShowMessageWithButtonsAndIcon(this,
-						Localization.Localizer.GetString("sTipFailedInfo") + je.Message,
+						Localization.Localizer.GetString("sTipFailedInfo") + ex.Message,
 						Localization.Localizer.GetString("sTipFailed"),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Hand
@@ -165,16 +165,16 @@ namespace FileInfoViews {
 		/// <summary>
 		/// Play/Pause/Resume/Stop playing audio.
 		/// </summary>
-		private void AudioButton_Click(Object e, EventArgs u) {
+		private void AudioButton_Click(Object sender, EventArgs e) {
 			if (audioPlayer == null) {
 				audioPlayer = new AudioPlayer();
 			}
-			if (e == btnStopPlayAudio) { // Stop playing.
+			if (sender == btnStopPlayAudio) { // Stop playing.
 				audioPlayer.Stop();
 				btnPlayPauseAudio.Image = Net.Raldevan.ApkIDE.Properties.Resources.Play;
 				btnPlayPauseAudio.Tag = "0";
 			}
-			else if (e == btnPlayPauseAudio) { // Play/Pause/Resume controller.
+			else if (sender == btnPlayPauseAudio) { // Play/Pause/Resume controller.
 				switch (Int32.Parse(btnPlayPauseAudio.Tag.ToString())) {
 					case 0: // Stop->Play.
 						audioPlayer.Open(currentFile.GetFullPath(), OnPlaybackEnded);
@@ -199,7 +199,7 @@ namespace FileInfoViews {
 		/// <summary>
 		/// Reset the play button when playback has finished.
 		/// </summary>
-		private void OnPlaybackEnded(Object e) {
+		private void OnPlaybackEnded(Object sender) {
 			btnPlayPauseAudio.Image = Net.Raldevan.ApkIDE.Properties.Resources.Play;
 			btnPlayPauseAudio.Tag = "0";
 		}

@@ -11,8 +11,7 @@ namespace PathUtils
         { }
         public WindowsPath(string value)
         {
-            string disclaimer = "/";
-            if (value.Contains(disclaimer))
+            if (value.Contains("/"))
             {
                 this.Value = value.Replace("/", @"\");
             }

@@ -326,7 +326,7 @@ namespace SearchPanes
 		
 		private List<string> GetSearchFileTypes()
 		{
-			if (searchFileTypes.Text == "All(*.*)")
+			if (searchFileTypes.Text == AllFileTypes)
 				return null;
 			
 			List<string> row = new List<string>();
@@ -344,7 +344,7 @@ namespace SearchPanes
 			
 			string selected;
 			
-			if (searchFileTypes.SelectedItem.ToString() == "All(*.*)")
+			if (searchFileTypes.SelectedItem.ToString() == AllFileTypes)
 				selected = AppEnv.GetSettings().GetSearchExts();
 			else
 				selected = searchFileTypes.SelectedItem.ToString();
@@ -631,9 +631,9 @@ namespace SearchPanes
 			reloadElements = true;
 			
 		}
-		private void NavigateBrowser(string x)
+		private void NavigateBrowser(string url)
 		{
-			translateBrowser.Navigate(x);
+			translateBrowser.Navigate(url);
 		}
 
 		private void OnTranslateDocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
@@ -896,7 +896,6 @@ namespace SearchPanes
 		
 		private void OnReplaceCompleted(WorkResult args)
 		{
-			int count=(args.Value as ReplaceResult).GetReplacedFiles().Count;
 			if (searchCompleted != null)
 				searchCompleted(null);
 			if (replaceCompleted != null)

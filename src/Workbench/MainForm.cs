@@ -200,19 +200,19 @@ namespace Workbench
                 this.enableAeroMenuItem.Click += new EventHandler(this.EnableAeroMenuItem_Click);
                 this.skinEngine = new SkinH_Net();
                 string[] files = Directory.GetFiles("Skin", "*.she");
-                bool flag1 = false;
-                foreach (string str in files)
+                bool skinApplied = false;
+                foreach (string skinFile in files)
                 {
-                    ToolStripMenuItem item = new ToolStripMenuItem(BrowserLauncher.GetFileTitle(str));
-                    item.Tag = str;
+                    ToolStripMenuItem item = new ToolStripMenuItem(BrowserLauncher.GetFileTitle(skinFile));
+                    item.Tag = skinFile;
                     item.Click += new EventHandler(this.SkinMenuItem_Click);
                     this.skinMenu.DropDownItems.Add(item);
                     try
                     {
-                        if ((!flag1 && AppEnvironment.GetSettings().SkinEnabled) && (str == AppEnvironment.GetSettings().GetSkinName()))
+                        if ((!skinApplied && AppEnvironment.GetSettings().SkinEnabled) && (skinFile == AppEnvironment.GetSettings().GetSkinName()))
                         {
                             item.PerformClick();
-                            flag1 = true;
+                            skinApplied = true;
                         }
                         continue;
                     }
@@ -346,20 +346,20 @@ namespace Workbench
 
         private void LoadRecentApks()
         {
-            foreach (string str in AppEnvironment.GetSettings().GetRecentApks())
+            foreach (string apkPath in AppEnvironment.GetSettings().GetRecentApks())
             {
-                if (File.Exists(str))
+                if (File.Exists(apkPath))
                 {
-                    this.AddRecentApk(str, false, true);
+                    this.AddRecentApk(apkPath, false, true);
                 }
             }
         }
 
         private void LoadLanguages()
         {
-            List<string> list1 = new List<string>();
-            list1.Add(".xml");
-            foreach (FileInfo info in FileScanner.GetFiles(new DirectoryInfo(Path.Combine(Application.StartupPath, "Langs")), false, list1))
+            List<string> extensions = new List<string>();
+            extensions.Add(".xml");
+            foreach (FileInfo info in FileScanner.GetFiles(new DirectoryInfo(Path.Combine(Application.StartupPath, "Langs")), false, extensions))
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(BrowserLauncher.GetFileTitle(info.FullName));
                 item.Tag = info.Name;
@@ -396,17 +396,17 @@ namespace Workbench
             {
                 dictionary.Add(kind, 3);
             }
-            foreach (FileKind kind2 in new FileKind[] { FileKind.LANG_BATFILE, FileKind.LANG_BOO, FileKind.LANG_PYTHON })
+            foreach (FileKind kind in new FileKind[] { FileKind.LANG_BATFILE, FileKind.LANG_BOO, FileKind.LANG_PYTHON })
             {
-                dictionary.Add(kind2, 6);
+                dictionary.Add(kind, 6);
             }
-            foreach (FileKind kind3 in new FileKind[] { FileKind.LANG_JAVASCRIPT, FileKind.LANG_LUA, FileKind.LANG_SQL, FileKind.LANG_VBSCRIPT })
+            foreach (FileKind kind in new FileKind[] { FileKind.LANG_JAVASCRIPT, FileKind.LANG_LUA, FileKind.LANG_SQL, FileKind.LANG_VBSCRIPT })
             {
-                dictionary.Add(kind3, 2);
+                dictionary.Add(kind, 2);
             }
-            foreach (FileKind kind4 in new FileKind[] { FileKind.LANG_CSS, FileKind.LANG_NULL, FileKind.LANG_PHP })
+            foreach (FileKind kind in new FileKind[] { FileKind.LANG_CSS, FileKind.LANG_NULL, FileKind.LANG_PHP })
             {
-                dictionary.Add(kind4, 4);
+                dictionary.Add(kind, 4);
             }
             dictionary.Add(FileKind.LANG_VHDL, 5);
             FileNode.SetIconIndexes(dictionary, 2);
@@ -414,20 +414,14 @@ namespace Workbench
 
         private void DisableProjectActions()
         {
-            ToolStripButton openButton = this.openProjectButton;
-            ToolStripButton buildButton = this.compileButton;
-            bool enabled;
-            WorkspacePanel.SearchPane.SetReplaceEnabled(enabled = false);
-            openButton.Enabled = buildButton.Enabled = enabled;
+            WorkspacePanel.SearchPane.SetReplaceEnabled(false);
+            this.openProjectButton.Enabled = this.compileButton.Enabled = false;
         }
 
         private void EnableProjectActions()
         {
-            ToolStripButton openButton = this.openProjectButton;
-            ToolStripButton buildButton = this.compileButton;
-            bool enabled;
-            WorkspacePanel.SearchPane.SetReplaceEnabled(enabled = true);
-            openButton.Enabled = buildButton.Enabled = enabled;
+            WorkspacePanel.SearchPane.SetReplaceEnabled(true);
+            this.openProjectButton.Enabled = this.compileButton.Enabled = true;
         }
 
         private void OpenApk_Click(object sender, EventArgs e)
@@ -443,9 +437,8 @@ namespace Workbench
                 if (BrowserLauncher.IsValidFileName(BrowserLauncher.GetFileTitle(fileName)))
                 {
                     WorkspacePanel.EditorPane.editorTabs.CloseAll();
-                    string info = fileName;
-                    this.OpenApk(info);
-                    this.AddRecentApk(info, true, false);
+                    this.OpenApk(fileName);
+                    this.AddRecentApk(fileName, true, false);
                 }
                 else
                 {
@@ -454,11 +447,11 @@ namespace Workbench
             }
         }
 
-        private void AddRecentApk(string info, bool add = true, bool append = false)
+        private void AddRecentApk(string apkPath, bool add = true, bool append = false)
         {
             RecentApkContext context = new RecentApkContext();
             context.form = this;
-            if (AppEnvironment.GetSettings().GetRecentApks().Contains(info))
+            if (AppEnvironment.GetSettings().GetRecentApks().Contains(apkPath))
             {
                 if (add)
                 {
@@ -467,11 +460,11 @@ namespace Workbench
             }
             else
             {
-                AppEnvironment.GetSettings().GetRecentApks().Add(info);
+                AppEnvironment.GetSettings().GetRecentApks().Add(apkPath);
             }
             if (this.recentApksMenuItem.DropDownItems.Count <= 10)
             {
-                context.tmi = new ToolStripMenuItem(info);
+                context.tmi = new ToolStripMenuItem(apkPath);
                 context.tmi.Click += new EventHandler(context.OnClick);
                 if (append)
                 {
@@ -501,9 +494,9 @@ namespace Workbench
             worker.DoRun();
         }
 
-        private void OpenApk(string info)
+        private void OpenApk(string apkPath)
         {
-            ApkInfo apkInfo = new ApkInfo(info);
+            ApkInfo apkInfo = new ApkInfo(apkPath);
             try
             {
                 ApkBadgingParser.ParseApkInfo(apkInfo);
@@ -1767,8 +1760,8 @@ namespace Workbench
 
         private void InOutPanel_DoubleClick(object sender, EventArgs e)
         {
-            bool flag = this.projectPanel.Expand || this.searchReplacePanel.Expand;
-            this.projectPanel.Expand = this.searchReplacePanel.Expand = !flag;
+            bool anyExpanded = this.projectPanel.Expand || this.searchReplacePanel.Expand;
+            this.projectPanel.Expand = this.searchReplacePanel.Expand = !anyExpanded;
         }
 
         private void CheckUpdates()
@@ -1778,11 +1771,11 @@ namespace Workbench
             {
                 this.adItems.Add(new LanguageInfo(Localizer.GetString("sTipHomeSite"), Resources.urlHomeSite));
             }
-            string str = string.Empty;
-            if (UpdateService.CheckForUpdate(ref str))
+            string latestVersion = string.Empty;
+            if (UpdateService.CheckForUpdate(ref latestVersion))
             {
                 this.adItems.Clear();
-                this.adItems.Insert(0, new LanguageInfo(Localizer.GetString("sTipCanUpdate") + ":" + str, Resources.urlApkIDEDownload));
+                this.adItems.Insert(0, new LanguageInfo(Localizer.GetString("sTipCanUpdate") + ":" + latestVersion, Resources.urlApkIDEDownload));
                 AsyncRunner.RunOnUiThread(this, new Action<string>(this.HighlightAdLabel));
             }
         }
@@ -1816,10 +1809,10 @@ namespace Workbench
                 {
                     return;
                 }
-                string[] strArray = data as string[];
-                if ((strArray.Length != 0) && strArray[0].ToLower().EndsWith(".apk"))
+                string[] files = data as string[];
+                if ((files.Length != 0) && files[0].ToLower().EndsWith(".apk"))
                 {
-                    this.OpenApk(strArray[0]);
+                    this.OpenApk(files[0]);
                 }
             }
         }
@@ -1893,9 +1886,9 @@ namespace Workbench
             internal void RecycleProject(object state)
             {
                 RecycleProgressContext progress = new RecycleProgressContext();
-                object[] objArray = (object[]) state;
-                progress.label = objArray[0] as Label;
-                progress.probar = objArray[1] as ProgressBar;
+                object[] controls = (object[]) state;
+                progress.label = controls[0] as Label;
+                progress.probar = controls[1] as ProgressBar;
                 progress.mfile = new DocumentFile(this.xdi.FullName);
                 if (progress.mfile.Exists())
                 {
@@ -1967,8 +1960,7 @@ namespace Workbench
             {
                 this.form.projectMenu.Enabled = false;
                 WorkspacePanel.EditorPane.editorTabs.CloseAll();
-                string fileName = this.tmi.Text;
-                this.form.OpenApk(fileName);
+                this.form.OpenApk(this.tmi.Text);
             }
         }
     }

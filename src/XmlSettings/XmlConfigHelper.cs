@@ -25,8 +25,8 @@ namespace XmlSettings
 
         internal static Color GetColor(XmlNode node, string xpath)
         {
-            string[] strArray = node.SelectSingleNode(xpath).InnerText.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-            return Color.FromArgb(int.Parse(strArray[0]), int.Parse(strArray[1]), int.Parse(strArray[2]));
+            string[] rgb = node.SelectSingleNode(xpath).InnerText.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            return Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2]));
         }
 
         internal static string[] SplitNodeText(XmlNode node, string xpath, string splitter)
@@ -42,9 +42,9 @@ namespace XmlSettings
         internal static void SetNodeTextFromArray(XmlNode node, string xpath, object[] values, string splitter)
         {
             StringBuilder builder = new StringBuilder();
-            foreach (object obj2 in values)
+            foreach (object value in values)
             {
-                builder.Append(obj2).Append(splitter);
+                builder.Append(value).Append(splitter);
             }
             SetNodeText(node, xpath, builder.ToString());
         }
