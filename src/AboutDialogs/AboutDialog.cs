@@ -147,7 +147,7 @@ namespace AboutDialogs
 		void PbxLogoClick(object sender, EventArgs e)
 		{
 			var splash = new SplashWindow.SplashForm();
-			splash.Click += delegate{splash.Dispose();};
+			splash.Click += delegate{splash.Close();};
 			splash.ShowDialog(this);
 		}
 		
